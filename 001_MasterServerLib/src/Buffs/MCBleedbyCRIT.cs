@@ -1,0 +1,36 @@
+using System;
+using MasterServerLib.Interface;
+
+namespace MasterServerLib.Buffs
+{
+    /// <summary>
+    /// Each critical makes the caster cast skill 9045 through this buff.
+    /// </summary>
+    public class MCBleedbyCRIT : DefaultBuff, IBuffWrapper
+    {
+        public MCBleedbyCRIT(IBuff buff, IFieldObject owner) : base(buff, owner)
+        {
+        }
+        #region IBuffWrapper Members
+        public void onUpdate(float deltaTime)
+        {
+        }
+        public void onApply(string name)
+        {
+            switch (name)
+            {
+                case "onCritical":
+                    Bleed();
+                    break;
+            }
+        }
+        #endregion
+        public void Bleed()
+        {
+            // The skill id is written into the buff's memory before the cast, which is how the
+            // cast learns what to use.
+            buff.Memory.SkillId = 9045;
+            buff.Caster.BuffCastSkill(buff); 
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using Util;
+using GameServerLib;
+using MasterServerLib.Interface;
+using MasterServerLib.DAO;
+
+namespace MasterServerLib.Buffs
+{
+    /// <summary>
+    ///  MC006 40%普攻暴击附带持续伤害
+    /// </summary>
+    public class MCSpurtbyATK : DefaultBuff, IBuffWrapper
+    {
+        public MCSpurtbyATK(IBuff buff, IFieldObject owner) : base(buff, owner)
+        {
+
+        }
+
+        /// <summary>
+        /// The work happens only through onApply.
+        /// </summary>
+        public void onUpdate(float deltaTime)
+        {
+            
+        }
+
+        public void onApply(string name)
+        {
+            switch (name)
+            {
+                case "onNormalHitting":
+                    Spurt();
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Casts on every "onNormalHitting" with no random roll. SkillId must be set in Memory
+        /// before BuffCastSkill.
+        /// </summary>
+        public void Spurt()
+        {
+            buff.Memory.SkillId = 9032;
+            buff.Caster.BuffCastSkill(buff);           
+        }
+    }
+}

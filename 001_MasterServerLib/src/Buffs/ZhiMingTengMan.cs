@@ -1,0 +1,65 @@
+using MasterServerLib.Interface;
+
+namespace MasterServerLib.Buffs
+{
+    /// <summary>
+    /// Like JuDuTengMan, but casts 21350.
+    /// </summary>
+    public class ZhiMingTengMan : DefaultBuff, IBuffWrapper
+    {
+        public ZhiMingTengMan(IBuff buff, IFieldObject owner)
+            : base(buff, owner)
+        {
+
+        }
+
+        public void onUpdate(float deltaTime)
+        {
+            elaspedTime += deltaTime;
+            if (elaspedTime >= tick)
+            {
+                if (keepTime < durationTime)
+                {
+                    keepTime += deltaTime;
+                    IFieldObject target = owner.GetTarget();
+                    if (target == null || target.IsState_Dead)
+                    {
+                        owner.isFollow = true;
+                        owner.isAutoAttack = true;
+                    }
+                    else
+                    {
+                        owner.OnSetEnemy(target.type, target.Instance_id);
+                    }
+                }
+                else
+                {
+                    owner.BuffRemove(buff);
+                }
+                elaspedTime = 0;
+            }
+        }
+
+
+        public void onApply(string name)
+        {
+            switch (name)
+            {
+                case "onAttack_After":
+                    onAttackAfter();
+                    break;
+            }
+        }
+
+        public void onAttackAfter()
+        {
+            IFieldObject target = owner.GetTarget();
+            if (target != null)
+            {
+                SetMemoryInfo(21350, target.Position, target.Instance_id);
+                owner.Owner.BuffCastSkill(buff);
+                owner.SetLife(0);
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+namespace MasterServerLib
+{
+    /// <summary>
+    /// Maps int keys to int values.
+    /// </summary>
+    public interface IItems
+    {
+        Dictionary<int, int> Nature { get; set; }
+    }
+}

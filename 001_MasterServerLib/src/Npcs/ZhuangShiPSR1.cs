@@ -1,0 +1,21 @@
+using Util;
+using DataProperty;
+using MasterServerLib;
+using MasterServerLib.Interface;
+
+namespace MasterServerLib.Npcs
+{
+    /// <summary>
+    /// Quest-info NPC passing 8, the same value ZhuangShiPSR uses; null players are ignored.
+    /// </summary>
+    public class ZhuangShiPSR1 : DefaultNpc, INpcWrapper
+    {
+        public void onClick(INPC npc, IPlayerChar pc)
+        {
+            if (null != pc)
+            {
+                pc.Interact(npc, "NPC_QuestInfo", "", 8);
+            }
+        }
+    }
+}

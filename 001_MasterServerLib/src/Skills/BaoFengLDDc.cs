@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using MasterServerLib.Object;
+using MasterServerLib.Interface;
+using MasterServerLib.Main;
+using MasterServerLib.Utility;
+using MasterServerLib.Attribute;
+using Util;
+using DataProperty;
+
+namespace MasterServerLib.Skills
+{
+    /// <summary>
+    /// Per-hit damage for the recast, plus a heal to the attacker in After.
+    /// </summary>
+    public class BaoFengLDDc : DefaultSkill , ISkillWrapper
+    {
+        public Dictionary<string, object> Damage(IFieldObject attacker, IFieldObject target, ISkill skill, int levelFirst, int levelLast, double ratio)
+        {
+            Dictionary<string, object> attackResult = new Dictionary<string, object>();
+            // Mean level rounds down under integer division.
+            int level = (levelFirst + levelLast) / 2;
+            attackResult = this.XuanFengReXueDanCi_Damage_Value(attacker, target, skill, level);
+            return attackResult;
+        }
+        public Dictionary<string, object> XuanFengReXueDanCi_Damage_Value(IFieldObject attacker, IFieldObject target, ISkill skill, int level)
+        {
+            Dictionary<string, object> BattleVal = new Dictionary<string, object>();
+            BattleVal = IntegrationManager.SCP_BATTLE_DAMAGE(attacker, target, true, true);
+
+            int CAL_DAMAGE = (int)BattleVal["atkCAL_DAMAGE"];
+            int pureCAL_DAMAGE = (int)BattleVal["pureCAL_DAMAGE"];
+
+            double atkdamage = skill.AtkParam;
+            double puredmage = skill.PureAtkParam;
+            double spadamage = skill.DamageParam;
+
+            double spaval = 0;
+            spaval = spadamage * (0.31764 * (0.3 * Math.Pow(level, 2.85) + 50 * level) + 300) / 1000;
+
+            double DamageVal = CAL_DAMAGE * atkdamage + pureCAL_DAMAGE * puredmage + spaval;
+            // Reduction is per 10000; the flat value is subtracted after, so damage can drop below
+            // zero.
+            DamageVal = DamageVal * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000) - target.Nature.EFF_DDAMAGE_VALUE;
+
+            DamageVal = Math.Floor(DamageVal);
+            // Dodge is always cleared here, so every hit reaches the damage branches.
+            BattleVal["is_dodge"] = false;
+            if ((bool)BattleVal["is_dodge"])
+            {
+                BattleVal["damage"] = 0;
+            }
+            else
+            {
+                if ((bool)BattleVal["is_critical"])
+                {
+                    BattleVal["damage"] = (int)Math.Floor(DamageVal * attacker.Nature.REG_CRIT_MULTIPLE / 1000);
+                }
+                else
+                {
+                    BattleVal["damage"] = (int)DamageVal;
+                }
+            }
+            return BattleVal;
+        }
+        public void After(IFieldObject attacker, IFieldObject target, ISkill skill, int levelFirst, int levelLast, double ratio)
+        {
+            // SKILL_DAMAGE is read from the target, so it must already hold this hit's result when
+            // After runs.
+            int damage = target.GetInt("SKILL_DAMAGE");
+            attacker.Set("ATK_DAMAGE", damage);
+            // Buff hooks fire before the heal, and fire even when damage is zero.
+            attacker.BuffApply("onCastSkill_After");
+            target.BuffApply("onSkill_After");
+            if (damage > 0)
+            {
+                int maxCal = attacker.Nature.PRO_MAX_HP;
+                // No heal at full HP; below it the whole amount is passed to AddHP.
+                if (attacker.Nature.CAL_HP < maxCal)
+                {
+                    // Heals half the damage dealt, scaled by curing ratio per 10000 plus a flat
+                    // amount; e.g. 400 damage, ratio 2000, value 10 gives 250 if the ratio divides
+                    // as a fraction.
+                    double addValue = (double)damage * 0.5;
+                    addValue = addValue * (1 + attacker.Nature.EFF_CURING_RATIO / 10000) + attacker.Nature.EFF_CURING_VALUE;
+                    attacker.AddHP((int)addValue);
+                    attacker.CreatPKSAddHp(skill.Id, attacker.Instance_id, attacker.Instance_id, (int)addValue, 154);
+                }
+            }
+        }
+	}
+}

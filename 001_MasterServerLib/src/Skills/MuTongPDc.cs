@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+
+using MasterServerLib.Interface;
+
+namespace MasterServerLib.Skills
+{
+    /// <summary>
+    /// Per-hit damage for the projectile fired by the MuTongP helper.
+    /// </summary>
+    public class MuTongPDc : DefaultSkill, ISkillWrapper
+    {
+        public Dictionary<string, object> Damage(IFieldObject attacker, IFieldObject target, ISkill skill, int levelFirst, int levelLast, double ratio)
+        {
+            Dictionary<string, object> dataDictionary = new Dictionary<string, object>();
+            // Integer average of the levels, rounded down.
+            int level = (levelFirst + levelLast) / 2;
+            dataDictionary = MuTongPaoDanCi_Damage_Value(attacker, target, skill, level);
+            return dataDictionary;
+        }
+
+        /// <summary>
+        /// 木桶炮：单次技能伤害计算
+        /// </summary>
+        /// <param name="attacker">发动技能人</param>
+        /// <param name="target">目标</param>
+        /// <param name="skill">打击的技能</param>
+        /// <returns>返回操作数据</returns>
+        public Dictionary<string, object> MuTongPaoDanCi_Damage_Value(IFieldObject attacker, IFieldObject target, ISkill skill, int level)
+        {
+            Dictionary<string, object> dataDictionary = new Dictionary<string, object>();
+
+            // Base attack and pure-attack numbers come from the shared battle calculation,
+            // together with its crit result.
+            dataDictionary = IntegrationManager.SCP_BATTLE_DAMAGE(attacker, target, true, true);
+            int atkCalDamage = (int)dataDictionary["atkCAL_DAMAGE"];
+            int pureCalDamage = (int)dataDictionary["pureCAL_DAMAGE"];
+
+            double atkDmgRatio = skill.AtkParam;
+            double pureAtkDmgRatio = skill.PureAtkParam;
+            double skillDmgRatio = skill.DamageParam;
+
+            double skillDamage = 0;
+            // Level curve times DamageParam / 1000. At level 10 with DamageParam 1000 this adds
+            // about 526.
+            skillDamage = skillDmgRatio * (0.31764 * (0.3 * Math.Pow(level, 2.85) + 50 * level) + 300) / 1000.0;
+            double dodgeDamage = atkCalDamage * atkDmgRatio + pureCalDamage * pureAtkDmgRatio + skillDamage;
+            
+            // Target reduction: a ratio in 1/10000 (2000 cuts 20%), then a flat subtraction.
+            dodgeDamage = dodgeDamage * (1 - (target.Nature.EFF_DDAMAGE_RATIO / 10000.0)) - target.Nature.EFF_DDAMAGE_VALUE;            
+            dodgeDamage = Math.Floor(dodgeDamage);
+
+            // The dodge result is overwritten to false before it is checked.
+            dataDictionary["is_dodge"] = false;
+            if ((bool)dataDictionary["is_dodge"])
+            {
+                dataDictionary["damage"] = 0;
+            }
+            else
+            {
+                if ((bool)dataDictionary["is_critical"])
+                {
+                    // The crit multiple is in 1/1000, so 1500 turns 400 into 600.
+                    dataDictionary["damage"] = (int)Math.Floor(dodgeDamage * attacker.Nature.REG_CRIT_MULTIPLE / 1000.0);
+                }
+                else
+                {
+                    dataDictionary["damage"] = (int)dodgeDamage;
+                }
+            }
+
+            return dataDictionary;
+        }
+    }
+}
