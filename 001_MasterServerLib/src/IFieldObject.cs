@@ -118,7 +118,7 @@ namespace MasterServerLib
         /// </summary>
         System.Collections.Generic.List<IFieldObject> GetEnemyInRange(Vec2 center, float range, int instance_id = -1, 
             int limit = 5, bool alive = true);
-        IFieldObject GetDeriveByOwnerId(int owner_id);
+        IDerive GetDeriveByOwnerId(int owner_id);
         IFieldObject GetNearestFieldObjectInRange(Vec2 center, float range, TYPE type);
         int CurrentMapId { get; }
     }

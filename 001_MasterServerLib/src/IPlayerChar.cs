@@ -25,8 +25,8 @@ namespace MasterServerLib
         /// <summary>
         /// The second overload has no sender.
         /// </summary>
-        void Interact(IFieldObject sender, string message, string argString, int argInt, float argFloat);
-        void Interact(string message, string argString, int argInt, float argFloat);
+        void Interact(IFieldObject sender, string message, string argString, int argInt = 0, float argFloat = 0f);
+        void Interact(string message, string argString = "", int argInt = 0, float argFloat = 0f);
         void InteractResponser(string instance_name, string funcName, IFieldObject responser);
 
         void BindPcItemNatures();

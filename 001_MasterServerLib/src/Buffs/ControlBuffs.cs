@@ -103,7 +103,7 @@ namespace MasterServerLib.Buffs
             // state change.
             if (owner.Nature.CAL_HP > 0)
             {
-                owner.ChangeState(CharacterState.esIDLE, true);
+                owner.ChangeState(CharacterState.IDLE, true);
                 owner.BroadCastStop();
                 owner.SetNotAttack(buff.DurationTime);
                 owner.SetNotSkill(buff.DurationTime);

@@ -1,6 +1,5 @@
 using MasterServerLib.Interface;
 using Util;
-using MasterServerLib.Struct.Effect;
 
 namespace MasterServerLib.Buffs
 {

@@ -1,7 +1,5 @@
 using Util;
-using GameServerLib;
 using MasterServerLib.Interface;
-using MasterServerLib.DAO;
 
 namespace MasterServerLib.Buffs
 {

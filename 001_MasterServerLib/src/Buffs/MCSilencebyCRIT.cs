@@ -1,6 +1,5 @@
 using System;
 using MasterServerLib.Interface;
-using DefaultJsonTypes;
 using Util;
 using System.Timers;
 

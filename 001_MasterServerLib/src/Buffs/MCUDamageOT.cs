@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using Util;
-using GameServerLib;
 using MasterServerLib.Interface;
-using MasterServerLib.DAO;
 
 namespace MasterServerLib.Buffs
 {

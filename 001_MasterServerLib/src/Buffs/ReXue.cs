@@ -1,5 +1,4 @@
 using Util;
-using GameServerLib;
 using MasterServerLib.Interface;
 
 namespace MasterServerLib.Buffs

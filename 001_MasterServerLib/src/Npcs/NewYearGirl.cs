@@ -1,6 +1,5 @@
 using MasterServerLib.Interface;
 using System.Runtime.CompilerServices;
-using Util.LogFeature.Services;
 
 namespace MasterServerLib.Npcs
 {

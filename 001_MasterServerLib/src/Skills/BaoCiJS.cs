@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using MasterServerLib.Object;
 using MasterServerLib.Interface;
-using MasterServerLib.Main;
-using MasterServerLib.Utility;
-using MasterServerLib.Attribute;
 using Util;
 using DataProperty;
 
@@ -47,7 +43,7 @@ namespace MasterServerLib.Skills
                 // Duration 0.8 at 0.4 a tick, not the count, limits this buff.
                 buff.Split_Count = 999;
                 buff.Split_Tick = 0.4;
-                buff.DurationTime = 0.8;
+                buff.DurationTime = 0.8f;
                 buff.BuffCastSkillNum = 11350;
                 buff.BuffCastSkillInput = buff.Caster.GetInput(buff.Skill);
                 buff.BuffCastSkillTargetID = buff.Target.Instance_id;

@@ -1,9 +1,5 @@
 using System;
-using MasterServerLib.Object;
 using MasterServerLib.Interface;
-using MasterServerLib.Main;
-using MasterServerLib.Utility;
-using MasterServerLib.Attribute;
 using Util;
 using DataProperty;
 

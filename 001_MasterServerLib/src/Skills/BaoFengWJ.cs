@@ -1,8 +1,4 @@
-using MasterServerLib.Object;
 using MasterServerLib.Interface;
-using MasterServerLib.Main;
-using MasterServerLib.Utility;
-using MasterServerLib.Attribute;
 
 using DataProperty;
 using Util;

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using MasterServerLib.Object;
 using MasterServerLib.Interface;
-using MasterServerLib.Main;
-using MasterServerLib.Utility;
-using MasterServerLib.Attribute;
 using Util;
 using DataProperty;
 

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using ConfigData;
 using Util;
-using Util.Particle;
 using MasterServerLib.Interface;
 
 namespace MasterServerLib.Skills

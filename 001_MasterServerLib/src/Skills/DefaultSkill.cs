@@ -15,7 +15,7 @@ namespace MasterServerLib.Skills
         /// Default damage result: not blocked, not dodged, not critical, zero damage; skills that
         /// only apply a buff reuse this shape.
         /// </summary>
-        public Dictionary<string, object> Damage(IFieldObject attacker, IFieldObject target, ISkill skill, int levelFirst, int levelLast, double ratio)
+        public virtual Dictionary<string, object> Damage(IFieldObject attacker, IFieldObject target, ISkill skill, int levelFirst, int levelLast, double ratio)
         {
             Dictionary<string, object> Args = new Dictionary<string, object>();
 
@@ -28,22 +28,22 @@ namespace MasterServerLib.Skills
             return Args;
         }
 
-        public void MakeBuff(IBuff buff)
+        public virtual void MakeBuff(IBuff buff)
         {
 
         }
 
-        public void CreateDerive(IDerive derive)
+        public virtual void CreateDerive(IDerive derive)
         {
 
         }
 
-        public void StillRun(IFieldObject attacker, ISkill skill, Vec2 input, int levelFirst, int levelLast, double ratio)
+        public virtual void StillRun(IFieldObject attacker, ISkill skill, Vec2 input, int levelFirst, int levelLast, double ratio)
         {
 
         }
 
-        public void Special(IFieldObject attacker, ISkill skill, Vec2 input, int levelFirst, int levelLast, double ratio)
+        public virtual void Special(IFieldObject attacker, ISkill skill, Vec2 input, int levelFirst, int levelLast, double ratio)
         {
 
         }
@@ -52,13 +52,13 @@ namespace MasterServerLib.Skills
         /// The attacker's buffs fire "onCastSkill_Before" first, then the target's buffs fire
         /// "onSkill_Before".
         /// </summary>
-        public void Before(IFieldObject attacker, IFieldObject target, ISkill skill, int levelFirst, int levelLast, double ratio)
+        public virtual void Before(IFieldObject attacker, IFieldObject target, ISkill skill, int levelFirst, int levelLast, double ratio)
         {
             attacker.BuffApply("onCastSkill_Before");
             target.BuffApply("onSkill_Before");
         }
 
-        public void Hit(IFieldObject attacker, IFieldObject target, int damage, ISkill skill, int levelFirst, int levelLast, double ratio)
+        public virtual void Hit(IFieldObject attacker, IFieldObject target, int damage, ISkill skill, int levelFirst, int levelLast, double ratio)
         {
             // A dead attacker, or one with no HP left, deals no damage, so hits from a skill
             // already in flight are dropped.
@@ -77,7 +77,7 @@ namespace MasterServerLib.Skills
             target.OnHit(attacker, damage, 1);
         }
 
-        public void After(IFieldObject attacker, IFieldObject target, ISkill skill, int levelFirst, int levelLast, double ratio)
+        public virtual void After(IFieldObject attacker, IFieldObject target, ISkill skill, int levelFirst, int levelLast, double ratio)
         {
             // Read the damage Hit stored, copy it to the attacker as "ATK_DAMAGE", and only then
             // fire the after-skill buff events.

@@ -1,8 +1,6 @@
 using System;
 
-using ConfigData;
 using Util;
-using Util.Particle;
 using MasterServerLib.Interface;
 
 namespace MasterServerLib.Skills

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Util;
 using MasterServerLib.Interface;
-using MasterServerLib.MapObject;
-using MasterServerLib.Event;
 
 namespace MasterServerLib.Skills
 {

@@ -1,8 +1,6 @@
 using System;
 using Util;
 using MasterServerLib.Interface;
-using MasterServerLib.MapObject;
-using MasterServerLib.Event;
 
 namespace MasterServerLib.Skills
 {

@@ -2,10 +2,7 @@ using System;
 
 using Util;
 
-using MasterServerLib.Info;
-using MasterServerLib.Type;
 using MasterServerLib.Interface;
-using MasterServerLib.Manager;
 
 namespace MasterServerLib.Skills
 {

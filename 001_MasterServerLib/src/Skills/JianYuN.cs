@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using MasterServerLib;
-using PropertyData;
 using Util;
 
 //剑羽

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using MasterServerLib.Object;
 using MasterServerLib.Interface;
-using MasterServerLib.Main;
-using MasterServerLib.Utility;
-using MasterServerLib.Attribute;
 
 using DataProperty;
 using Util;
@@ -53,7 +49,7 @@ namespace MasterServerLib.Skills
                 // ends this buff after about two casts.
                 buff.Split_Count = 999;
                 buff.Split_Tick = 0.4;
-                buff.DurationTime = 0.8;
+                buff.DurationTime = 0.8f;
                 buff.BuffCastSkillNum = 11150;
                 buff.BuffCastSkillInput = buff.Caster.GetInput(buff.Skill);
                 buff.BuffCastSkillTargetID = buff.Target.Instance_id;

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 
 using Util;
 
-using MasterServerLib.Info;
-using MasterServerLib.Type;
 using MasterServerLib.Interface;
-using MasterServerLib.Manager;
 
 namespace MasterServerLib.Skills
 {

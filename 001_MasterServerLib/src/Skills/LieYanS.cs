@@ -1,4 +1,3 @@
-using MasterServerLib.Computation;
 using MasterServerLib.Interface;
 using System;
 using System.Collections.Generic;

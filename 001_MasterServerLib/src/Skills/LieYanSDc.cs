@@ -1,5 +1,3 @@
-using MasterServerLib.Computation;
-using MasterServerLib.Core;
 using MasterServerLib.Interface;
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,5 @@
 using System.Collections.Generic;
-using MasterServerLib.Object;
 using MasterServerLib.Interface;
-using MasterServerLib.Main;
-using MasterServerLib.Utility;
-using MasterServerLib.Attribute;
 using Util;
 using DataProperty;
 
@@ -27,7 +23,7 @@ namespace MasterServerLib.Skills
         public void MakeBuff(IBuff buff)
         {            
             // Stun lasts 0.2 whatever the skill level.
-            buff.DurationTime = 0.2;
+            buff.DurationTime = 0.2f;
         }        
 	}
 }

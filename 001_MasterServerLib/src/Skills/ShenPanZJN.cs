@@ -1,9 +1,5 @@
 using System;
-using MasterServerLib.Object;
 using MasterServerLib.Interface;
-using MasterServerLib.Main;
-using MasterServerLib.Utility;
-using MasterServerLib.Attribute;
 using Util;
 using DataProperty;
 
@@ -39,7 +35,7 @@ namespace MasterServerLib.Skills
                 // nothing by tick.
                 buff.Split_Count = 0;
                 buff.Split_Tick = 1.6f;
-                buff.DurationTime = 0.5;
+                buff.DurationTime = 0.5f;
                 buff.BuffCastSkillNum = 12050;
                 buff.BuffCastSkillInput = buff.Caster.GetInput(buff.Skill);
                 buff.BuffCastSkillTargetID = 0;

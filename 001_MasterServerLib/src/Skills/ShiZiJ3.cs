@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using MasterServerLib.Interface;
 using Util;
-using MessageData;
 using MasterServerLib.Skills;
 using DataProperty;
 

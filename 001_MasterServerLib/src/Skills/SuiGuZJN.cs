@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Util;
 using MasterServerLib.Interface;
-using MasterServerLib.MapObject;
-using MasterServerLib.Event;
 
 namespace MasterServerLib.Skills
 {

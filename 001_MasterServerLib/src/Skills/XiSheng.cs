@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using Util;
 using MasterServerLib.Interface;
-using MasterServerLib.MapObject;
-using MasterServerLib.Event;
-using MasterServerLib.Util;
 
 namespace MasterServerLib.Skills
 {

@@ -1,4 +1,3 @@
-using DataProperty.Feature.CharConsts;
 using MasterServerLib.Interface;
 using System;
 using System.Collections.Generic;

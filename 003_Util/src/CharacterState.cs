@@ -1,0 +1,9 @@
+namespace Util
+{
+    public enum CharacterState
+    {
+        IDLE,
+        DEAD,
+        DUTIAO,
+    }
+}

@@ -1,0 +1,13 @@
+namespace Util
+{
+    /// <summary>
+    /// The kind of a field object; a pet or a derive is an OWNER_OBJECT.
+    /// </summary>
+    public enum TYPE
+    {
+        PC,
+        MONSTER,
+        BUILDING,
+        OWNER_OBJECT,
+    }
+}
