@@ -1,7 +1,7 @@
 namespace Util
 {
     /// <summary>
-    /// The kind of a field object; a pet or a derive is an OWNER_OBJECT.
+    /// The kind of a field object; a pet or a derive is an OWNER_OBJECT, and an NPC is an NPC.
     /// </summary>
     public enum TYPE
     {
@@ -9,5 +9,6 @@ namespace Util
         MONSTER,
         BUILDING,
         OWNER_OBJECT,
+        NPC,
     }
 }
