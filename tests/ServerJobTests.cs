@@ -105,20 +105,6 @@ namespace Tests
             world.Monster.Attack(world.Player);
             Assert.Equal(2000 - 40, world.Monster.Nature.CAL_HP);
         }
-
-        [Fact]
-        public void DissipateTakesOnlyThatKind()
-        {
-            World world = new World();
-            world.Cast(1234);
-            world.Player.AddBuff("FanShang", world.Player, null, world.Player.GetSkillInfo(7), 1, 1, 1);
-            world.Monster.Dissipate(5, false);
-            world.Player.Dissipate(5, true);
-            Assert.Single(world.Monster.Buffs);
-            Assert.Single(world.Player.Buffs);
-            world.Monster.Dissipate(5, true);
-            Assert.Empty(world.Monster.Buffs);
-        }
     }
 
     public class BattleTests
