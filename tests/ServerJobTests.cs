@@ -59,6 +59,10 @@ namespace Tests
         [Fact]
         public void UnknownSkillDoesNothing()
         {
+            SkillControl control = new SkillControl();
+            control.Init(424242);
+            Assert.Null(control.Handler);
+
             World world = new World();
             world.Cast(424242);
             Assert.Equal(2000, world.Monster.Nature.CAL_HP);
