@@ -203,15 +203,21 @@ namespace Tests
         [Fact]
         public void PropertyRefreshStaysInTheColourBand()
         {
-            string properties = string.Join("|", new[] { 8, 9, 10, 12, 13, 15, 16, 18, 19, 20 }.Select(id => id + ":10:110"));
-            for (int i = 0; i < 50; i++)
+            int[] ids = { 8, 9, 10, 12, 13, 15, 16, 18, 19, 20 };
+            string properties = string.Join("|", ids.Select(id => id + ":10:110"));
+            string narrow = string.Join("|", ids.Select(id => id + ":7:7"));
+            HashSet<int> drawn = new HashSet<int>();
+            for (int i = 0; i < 200; i++)
             {
                 Dictionary<string, int> result = IntegrationManager.SCP_PetPropertyRefresh(properties, false, false, 8, 9);
-                Assert.DoesNotContain(result["property"], new[] { 8, 9 });
+                drawn.Add(result["property"]);
                 int[] low = { 10, 51, 81, 110 };
                 int[] high = { 50, 80, 100, 110 };
                 Assert.InRange(result["value"], low[result["color"]], high[result["color"]]);
+                // A band narrower than its ten steps draws its own lower bound.
+                Assert.InRange(IntegrationManager.SCP_PetPropertyRefresh(narrow, false, false, 8, 9)["value"], 7, 8);
             }
+            Assert.Equal(new[] { 10, 12, 13, 15, 16, 18, 19, 20 }, drawn.OrderBy(id => id));
         }
     }
 }

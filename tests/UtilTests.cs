@@ -64,15 +64,16 @@ namespace Tests
         }
 
         [Fact]
-        public void RangeExcludesItsUpperBound()
+        public void RangeIncludesBothBounds()
         {
             HashSet<int> seen = new HashSet<int>();
             for (int i = 0; i < 300; i++)
             {
                 seen.Add(RAND.Range(0, 3));
             }
-            Assert.Equal(new[] { 0, 1, 2 }, seen.OrderBy(v => v));
+            Assert.Equal(new[] { 0, 1, 2, 3 }, seen.OrderBy(v => v));
             Assert.Equal(4, RAND.Range(4, 4));
+            Assert.Equal(8, RAND.Range(8, 7));
         }
 
         [Fact]

@@ -119,7 +119,7 @@ namespace MasterServerLib
             double dodgeRate = SCP_DODGE_RATE(attacker, target);
 
             double BasisCoefficient = 1000;
-            // Hit roll: dodgeRand runs from 0 to 0.99 in steps of 0.01 and is compared with the
+            // Hit roll: dodgeRand runs from 0 to 1.0 in steps of 0.01 and is compared with the
             // rate from SCP_DODGE_RATE, so a rate of 1.0 or more always hits and a rate below 0
             // only hits for skills.
             double realDamage = 0;
@@ -210,8 +210,8 @@ namespace MasterServerLib
             }
 
 
-            // Crit roll runs from 0 to 99 and a crit happens when rate >= roll, so a rate of 0
-            // still crits about 1% of the time and a rate of 99 or more always crits.
+            // Crit roll runs from 0 to 100 and a crit happens when rate >= roll, so a rate of 0
+            // still crits about 1% of the time and a rate of 100 or more always crits.
             int criRand = Util.RAND.Range(0, 100);
             int criRate = SCP_CRITICAL_RATE(attacker,target);
 
@@ -257,7 +257,7 @@ namespace MasterServerLib
             attacker.DamageCntInDungeon();
 
             // Target reduction runs after the crit: ratio in ten-thousandths, then a flat
-            // subtraction, then the random factor, which is 0.95 to 1.04, and a ceiling. Example:
+            // subtraction, then the random factor, which is 0.95 to 1.05, and a ceiling. Example:
             // 110.625 with ratio 2000 and value 5 gives (88.5 - 5) * 1.02 = 85.17, which rounds up
             // to 86.
             realDamage = Math.Ceiling((realDamage * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000.0) - target.Nature.EFF_DDAMAGE_VALUE) * random);
@@ -396,7 +396,7 @@ namespace MasterServerLib
 
             criRand = atkseed2 * (1 + eff_Crit_Result_Ratio / 10000.0) + eff_Crit_Result_value;
          
-            // The result is truncated to int, and SCP_BATTLE_DAMAGE compares it with a 0..99 roll.
+            // The result is truncated to int, and SCP_BATTLE_DAMAGE compares it with a 0..100 roll.
             return (int)criRand;
        }
         #endregion
@@ -504,8 +504,7 @@ namespace MasterServerLib
 
             //在得出的技能书集合中随机选一本书得到bookId
             int count = tempcardbook.Count;
-            // Upper bound count - 1 is passed to Range; if Range excludes the upper bound, the
-            // last book can never be drawn.
+            // Range includes its upper bound count - 1, so every book can be drawn.
             random = Util.RAND.Range(0, count - 1);
             hunterCardId = tempcardbook[random];
 
@@ -670,7 +669,7 @@ namespace MasterServerLib
 
 
 
-            // Normal build on a 1..99 roll: 1..54 gives 1, 55..89 gives 2, 90..94 gives 3, the
+            // Normal build on a 1..100 roll: 1..54 gives 1, 55..89 gives 2, 90..94 gives 3, the
             // rest gives 4. Types other than 1 and 2, and type 2 with an unknown colour, return 1.
             if (Type == 1)
             {
@@ -884,8 +883,8 @@ namespace MasterServerLib
                         }
                         break;
                     case 2000:
-                        // On a 1..9999 roll, 2000 diamonds pay 1.2x to 1.5x about 24% each, and up
-                        // to 2x in the top 0.3% tail.
+                        // On a 1..10000 roll, 2000 diamonds pay 1.2x to 1.5x about 24% each, and up
+                        // to 2x in the top 3% tail.
                         rand = Util.RAND.Range(1, 10000);
                         if (rand <= 2425)
                         {
@@ -1066,8 +1065,7 @@ namespace MasterServerLib
             {
                 int random = 0;
                 int num = 0;
-                // Each pull rolls a category on 1..99; the 81..100 pet band therefore covers 19
-                // values, not 20.
+                // Each pull rolls a category on 1..100; the 81..100 pet band covers 20 values.
                 for (int i = 0; i < buyNum; i++)
                 {
                     selectList = new List<PetTreasureModel>();
@@ -1526,8 +1524,8 @@ namespace MasterServerLib
             int rand = Util.RAND.Range(0, 100);
             int[] multipProb = new int[] { 50, 75, 100 };
             int temp = 0;
-            // A 0..99 roll against cumulative 50/75/100 picks a multiplier: 0..50 gives 1x, 51..75
-            // gives 2x, 76..99 gives 4x.
+            // A 0..100 roll against cumulative 50/75/100 picks a multiplier: 0..50 gives 1x, 51..75
+            // gives 2x, 76..100 gives 4x.
             for (int i = 0; rand > multipProb[i]; i++)
             {
                 temp++;
@@ -2088,7 +2086,7 @@ namespace MasterServerLib
             int colorIndex = 0;
             int num = Util.RAND.Range(0, 100);
             int index1 = 0;
-            // A 0..99 roll against 40/80/95/100 for normal, 40/70/90/100 for ten pulls, and
+            // A 0..100 roll against 40/80/95/100 for normal, 40/70/90/100 for ten pulls, and
             // 20/60/80/100 for special picks tier 0..3 with <= boundaries.
             while (num > prob[index1])
             {
@@ -2390,7 +2388,7 @@ namespace MasterServerLib
             int num = Util.RAND.Range(1, 100);
 
             int i = 4;
-            // Returns the highest tier whose threshold the 1..99 roll meets. From degree 0, a roll
+            // Returns the highest tier whose threshold the 1..100 roll meets. From degree 0, a roll
             // of 95 or more gives 4, 90..94 gives 3, 50..89 gives 2. Zero thresholds always pass,
             // so higher degrees never fall below their own tier.
             for (; i > 0; i--)

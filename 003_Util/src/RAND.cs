@@ -11,11 +11,11 @@ namespace Util
         private static readonly NewRAND rand = new NewRAND();
 
         /// <summary>
-        /// Draws from min to max with max excluded: Range(0, 100) gives 0..99. Range(n, n) gives n.
+        /// Draws from min to max with both included, as NewRAND.Next: Range(0, 100) gives 0..100. Range(n, n) gives n.
         /// </summary>
         public static int Range(int min, int max)
         {
-            return rand.Next(min, max - 1);
+            return rand.Next(min, max);
         }
 
         /// <summary>
@@ -23,7 +23,7 @@ namespace Util
         /// </summary>
         public static int RollBall(List<int> weights)
         {
-            int roll = Range(0, weights.Sum());
+            int roll = Range(0, weights.Sum() - 1);
             int index = 0;
             while (roll >= weights[index])
             {
