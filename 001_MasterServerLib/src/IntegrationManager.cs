@@ -1899,7 +1899,7 @@ namespace MasterServerLib
         {
         }
 
-        private static void SCP_PC_BINDSTAT_ITEM(IPlayerChar pc, IItems item)
+        public static void SCP_PC_BINDSTAT_ITEM(IPlayerChar pc, IItems item)
         {
             foreach (KeyValuePair<int,int> value in item.Nature)
             {

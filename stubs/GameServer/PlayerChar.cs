@@ -81,10 +81,7 @@ namespace GameServer
         {
             foreach (IItems item in Equipment)
             {
-                foreach (KeyValuePair<int, int> value in item.Nature)
-                {
-                    Nature.SetNatureValue(value.Key, value.Value);
-                }
+                IntegrationManager.SCP_PC_BINDSTAT_ITEM(this, item);
             }
         }
 
