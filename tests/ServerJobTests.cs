@@ -56,6 +56,31 @@ namespace Tests
             Assert.DoesNotContain(world.Field.Objects, o => o is Derive);
         }
 
+        [Theory]
+        [InlineData(1101)]
+        [InlineData(1104)]
+        [InlineData(1201)]
+        [InlineData(1202)]
+        [InlineData(11010)]
+        [InlineData(11020)]
+        [InlineData(11050)]
+        [InlineData(12050)]
+        public void SkillDamageTakesOffTheTargetsReductionRatio(int skillId)
+        {
+            World world = new World();
+            world.Field.SkillData[skillId] = new DataProperty.Data().Set("AtkParam", 1).Set("DamageParam", 1);
+            world.Player.Nature.REG_CRIT_MULTIPLE = 1000;
+            world.Cast(skillId);
+            int full = 2000 - world.Monster.Nature.CAL_HP;
+
+            // A ratio of 5000 ten-thousandths halves the hit.
+            world.Monster.Nature.EFF_DDAMAGE_RATIO = 5000;
+            world.Monster.SetHP(2000);
+            world.Cast(skillId);
+            int reduced = 2000 - world.Monster.Nature.CAL_HP;
+            Assert.InRange(reduced, 1, full * 0.6);
+        }
+
         [Fact]
         public void UnknownSkillDoesNothing()
         {
@@ -97,6 +122,118 @@ namespace Tests
             world.Tick(1.5f, 1);
             Assert.Single(world.Monster.Buffs);
             Assert.True(world.Monster.isNotSkill);
+        }
+
+        [Theory]
+        [InlineData("AutoAttack", 80)]
+        [InlineData("HuoPao", 331)]
+        [InlineData("ShiXueTengMan", 216)]
+        [InlineData("ZhiMingTengMan", 215)]
+        [InlineData("JuDuTengMan", 217)]
+        [InlineData("HuoYanMoXiang", 313)]
+        [InlineData("LianYuZhiHuo", 318)]
+        [InlineData("HuoYanHuTi", 314)]
+        [InlineData("YanMoJiangLin", 311)]
+        [InlineData("ZhaoHuan", 330)]
+        public void TickedBuffEndsAfterItsDurationWhateverTheFrameLength(string key, int id)
+        {
+            World world = new World();
+            world.Player.Position = new Vec2(5, 5);
+            world.Field.BuffData[key] = new DataProperty.Data().Set("Id", id).Set("Duration", 2).Set("SplitTick", 1).Set("SplitCount", 99);
+            world.Monster.AddBuff(key, world.Player, world.Monster, world.Player.GetSkillInfo(7), 1, 1, 1);
+
+            world.Tick(0.25f, 8);
+            Assert.Single(world.Monster.Buffs);
+            world.Tick(0.25f, 4);
+            Assert.Empty(world.Monster.Buffs);
+        }
+
+        [Theory]
+        [InlineData("HuoYanHuTi", 314)]
+        [InlineData("YanMoJiangLin", 311)]
+        [InlineData("BOSS4SF", 4042)]
+        [InlineData("CastSkill", 61)]
+        [InlineData("ZhaoHuan", 330)]
+        public void ChannelBreaksWhenTheCasterMovesAlongOneAxis(string key, int id)
+        {
+            World world = new World();
+            world.Field.SkillData[7] = new DataProperty.Data().Set("KnockFlyBreakType", 1);
+            world.Field.BuffData[key] = new DataProperty.Data().Set("Id", id).Set("Duration", 9).Set("SplitTick", 1).Set("SplitCount", 99);
+            world.Monster.AddBuff(key, world.Player, world.Monster, world.Player.GetSkillInfo(7), 1, 1, 1);
+
+            world.Tick(0.25f, 1);
+            Assert.Single(world.Monster.Buffs);
+            world.Player.Position = new Vec2(0.5f, 0);
+            world.Tick(0.25f, 1);
+            Assert.Empty(world.Monster.Buffs);
+        }
+
+        [Fact]
+        public void PoisonLandsOncePerTick()
+        {
+            World world = new World();
+            world.Field.BuffData["ZhongDu"] = new DataProperty.Data().Set("Id", 63).Set("Duration", 5).Set("SplitTick", 1).Set("Damage", 10);
+            world.Monster.AddBuff("ZhongDu", world.Player, world.Monster, world.Player.GetSkillInfo(7), 1, 1, 1);
+
+            world.Tick(0.5f, 12);
+            Assert.Empty(world.Monster.Buffs);
+            Assert.Equal(2000 - 5 * 10, world.Monster.Nature.CAL_HP);
+        }
+
+        [Theory]
+        [InlineData("MC30DEF", 9018, NATURE.EFF_DEF_RATIO, 2)]
+        [InlineData("MC30ATK", 9019, NATURE.EFF_ATK_RATIO, 2)]
+        [InlineData("MC30DODGE", 9020, NATURE.EFF_DODGE_RATIO, 2)]
+        [InlineData("MC30CRIT", 9021, NATURE.EFF_CRIT_RATIO, 1)]
+        [InlineData("MC30UCURE", 9022, NATURE.EFF_CURING_RATIO, 1)]
+        public void LowHealthChipBonusEndsWithTheBuff(string key, int id, NATURE stat, int times)
+        {
+            World world = new World();
+            world.Field.BuffData[key] = new DataProperty.Data().Set("Id", id).Set("Params", "100");
+            world.Player.AddBuff(key, world.Player, world.Player, world.Player.GetSkillInfo(7), 1, 1, 1);
+
+            world.Player.SetHP(100);
+            world.Player.BuffApply("onChangeHp");
+            world.Tick(0.25f, 1);
+            Assert.Equal(100 * times, world.Player.Nature.GetNatureValue((int)stat));
+
+            world.Player.BuffRemove(key, world.Player);
+            Assert.Equal(0, world.Player.Nature.GetNatureValue((int)stat));
+        }
+
+        [Fact]
+        public void SpurtChipCastsOnAboutFortyPercentOfHits()
+        {
+            World world = new World();
+            world.Field.BuffData["MCSpurtbyATK"] = new DataProperty.Data().Set("Id", 9034);
+            world.Player.AddBuff("MCSpurtbyATK", world.Player, world.Player, world.Player.GetSkillInfo(7), 1, 1, 1);
+            Buff chip = world.Player.Buffs.Single();
+            world.Player.Nature.EFF_HIT_RESULT_VALUE = 1;
+
+            int casts = 0;
+            for (int i = 0; i < 200; i++)
+            {
+                chip.Memory.SkillId = 0;
+                world.Player.Attack(world.Monster);
+                if (chip.Memory.SkillId == 9032)
+                    casts++;
+            }
+            Assert.InRange(casts, 40, 120);
+        }
+
+        [Fact]
+        public void IceArmorReflectsTheSkillDamageTaken()
+        {
+            World world = new World();
+            world.Field.BuffData["BingJingHuJia"] = new DataProperty.Data().Set("Id", 162).Set("Duration", 10);
+            world.Player.AddBuff("BingJingHuJia", world.Player, world.Player, world.Player.GetSkillInfo(7), 1, 1, 1);
+            int hp = world.Player.Nature.CAL_HP;
+
+            world.Monster.CastSkill(world.Monster.GetSkillInfo(111), (int)TYPE.PC, new Vec2(-1, 0), world.Player.Position,
+                world.Monster.Instance_id, world.Player.Instance_id, 1);
+            int taken = hp - world.Player.Nature.CAL_HP;
+            Assert.True(taken > 0);
+            Assert.Equal(2000 - taken, world.Monster.Nature.CAL_HP);
         }
 
         [Fact]
@@ -175,6 +312,7 @@ namespace Tests
         public void KillingAMonsterGivesTheReward()
         {
             World world = new World();
+            world.Player.Nature.EFF_CUREBK_RATIO = 5;
             world.Player.Nature.EFF_CUREBK_VALUE = 10;
             world.Player.SetHP(100);
             world.Monster.SetHP(1);
@@ -182,8 +320,8 @@ namespace Tests
 
             world.Player.Attack(world.Monster);
             Assert.True(world.Monster.IsState_Dead);
-            // The heal is the monster's max HP plus the flat value, capped at the player's max.
-            Assert.Equal(world.Player.Nature.PRO_MAX_HP, world.Player.Nature.CAL_HP);
+            // The heal is 5% of the monster's max HP 2000 plus the flat 10.
+            Assert.Equal(100 + 110, world.Player.Nature.CAL_HP);
         }
     }
 
@@ -201,6 +339,18 @@ namespace Tests
             world.Player.Equipment.Add(new Item { Nature = { [(int)NATURE.ATK] = 9, [(int)NATURE.EFF_ATK_RATIO] = 1000 } });
             world.Player.BindStat();
             Assert.Equal(176, world.Player.Nature.PRO_ATK);
+        }
+
+        [Fact]
+        public void PlayerAptitudesRaiseTheBaseStatsAndStayForTheNextBind()
+        {
+            World world = new World();
+            world.Player.Nature.PRO_SURVIVAL = 1000;
+            world.Player.BindStat();
+            // 0.00477 * 480 * 1000 = 2289.6 more max HP.
+            Assert.Equal(1471 + 2289, world.Player.Nature.PRO_MAX_HP);
+            world.Player.BindStat();
+            Assert.Equal(1471 + 2289, world.Player.Nature.PRO_MAX_HP);
         }
 
         [Fact]
@@ -288,8 +438,8 @@ namespace Tests
             n.PRO_MAX_HP = 1000;
             n.PRO_ATK = 100;
             n.PRO_DEF = n.PRO_HIT = n.PRO_DODGE = n.PRO_CRIT = n.PRO_TENACITY = 10;
-            // 0.1 * (1000 + 5110 + 2 * 465 + 472 + 549.1 + 165 + 198 + skill levels 40 + 70 + 100)
-            Assert.Equal(863, IntegrationManager.SCP_JJC_CALCULATE_POWER(world.Player));
+            // 0.1 * (1000 + 5110 + 465 + 472 + 549.1 + 165 + 198 + skill levels 40 + 70 + 100)
+            Assert.Equal(816, IntegrationManager.SCP_JJC_CALCULATE_POWER(world.Player));
         }
 
         [Fact]

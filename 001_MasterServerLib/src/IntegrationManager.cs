@@ -216,7 +216,8 @@ namespace MasterServerLib
             int criRate = SCP_CRITICAL_RATE(attacker,target);
 
             bool isCritical = false;
-            if (canCrit)
+            // A dodged attack makes no crit roll.
+            if (canCrit && !isNormalAttack)
             {
                 if (criRate >= criRand)
                 {
@@ -1755,9 +1756,12 @@ namespace MasterServerLib
 
             jicheng = 1f;
 
-            // The reset runs before the aptitude reads below, so PRO_SURVIVAL and the others are 0
-            // from the fresh Nature, and each stat becomes data + 0 + 1.
+            // The aptitudes are carried across the reset, as CAL_HP is, so the reads below see them.
+            int survival = pc.Nature.PRO_SURVIVAL, ferity = pc.Nature.PRO_FERITY, agility = pc.Nature.PRO_AGILITY;
             SCP_INIT_BINDSTAT_BASE(pc);
+            pc.Nature.PRO_SURVIVAL = survival;
+            pc.Nature.PRO_FERITY = ferity;
+            pc.Nature.PRO_AGILITY = agility;
             pc.Nature.PRO_MAX_HP = pc.GetDataInt("PRO_MAX_HP") + (int)(xishu * aptitudeBaseValue1["PRO_MAX_HP"] * pc.Nature.PRO_SURVIVAL * jicheng) + 1;
             pc.Nature.PRO_ATK = pc.GetDataInt("PRO_ATK") + (int)(xishu * aptitudeBaseValue1["PRO_ATK"] * pc.Nature.PRO_FERITY * jicheng) + 1;
             pc.Nature.PRO_DEF = pc.GetDataInt("PRO_DEF") + (int)(xishu * aptitudeBaseValue1["PRO_DEF"] * pc.Nature.PRO_DEF * jicheng) + 1;
@@ -1982,9 +1986,8 @@ namespace MasterServerLib
             if (pc.Nature.EFF_CUREBK_RATIO != 0 || pc.Nature.EFF_CUREBK_VALUE != 0)
             {
                 int maxHp = monster.Nature.PRO_MAX_HP;
-                // EFF_CUREBK_RATIO / 100 is integer division, so ratios under 100 add nothing and
-                // the heal is at least the monster's full max HP plus the flat value.
-                int sucHp = maxHp * (1 + pc.Nature.EFF_CUREBK_RATIO / 100) + pc.Nature.EFF_CUREBK_VALUE;
+                // EFF_CUREBK_RATIO is a percentage of the monster's max HP, plus the flat value.
+                int sucHp = maxHp * pc.Nature.EFF_CUREBK_RATIO / 100 + pc.Nature.EFF_CUREBK_VALUE;
                 pc.AddHP(sucHp);
 
                 pc.CreatPKSAddHp(1000, pc.Instance_id, pc.Instance_id, sucHp, 154);
@@ -2139,10 +2142,9 @@ namespace MasterServerLib
             int tenacity = pc.Nature.PRO_TENACITY;
             string job = pc.JobID;
 
-            // DEF is counted twice in the power sum; each stat is weighted by SCP_PROPERTY_POWER.
+            // Each stat is weighted by SCP_PROPERTY_POWER.
             power = SCP_PROPERTY_POWER("PRO_MAX_HP", hp) +
                     SCP_PROPERTY_POWER("PRO_ATK", atk) +
-                    SCP_PROPERTY_POWER("PRO_DEF", def) +
                     SCP_PROPERTY_POWER("PRO_DEF", def) +
                     SCP_PROPERTY_POWER("PRO_DODGE", dodge) +
                     SCP_PROPERTY_POWER("PRO_HIT", hit) +
@@ -2323,7 +2325,7 @@ namespace MasterServerLib
                 double Increase = PRO_MAX_HP * 0.03;
                
                
-                if (totalTime >= 3)
+                if (totalTime >= 3 && totalTime < 15)
                 {
                     if(curHp < PRO_MAX_HP)
                     {

@@ -173,8 +173,9 @@ namespace GameServer
         #region HP and what the clients are sent
 
         /// <summary>
-        /// Takes the damage off CAL_HP, not below 0, and records it as HIT_DAMAGE. A body at 0 HP is
-        /// dead; a monster killed by a player gives the battle reward.
+        /// Takes the damage off CAL_HP, not below 0; a normal hit (type 0) is recorded as HIT_DAMAGE,
+        /// as a skill records its own SKILL_DAMAGE. A body at 0 HP is dead; a monster killed by a
+        /// player gives the battle reward.
         /// </summary>
         public void OnHit(IFieldObject attacker, int final_damage, int type = 0)
         {
@@ -182,7 +183,8 @@ namespace GameServer
                 return;
             if (isInvincible)
                 final_damage = 0;
-            SetInt("HIT_DAMAGE", final_damage);
+            if (type == 0)
+                SetInt("HIT_DAMAGE", final_damage);
             Nature.CAL_HP = Math.Max(0, Nature.CAL_HP - final_damage);
             if (Nature.CAL_HP > 0)
                 return;

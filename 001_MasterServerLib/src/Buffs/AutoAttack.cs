@@ -21,7 +21,7 @@ namespace MasterServerLib.Buffs
                 // 몬스터의 타격주기 단위로 스킬발동
                 if (keepTime < durationTime)
                 {
-                    keepTime += deltaTime;
+                    keepTime += elaspedTime;
 
                     // 타겟에게로 이동
                     IFieldObject target = owner.GetTarget();

@@ -31,10 +31,12 @@ namespace MasterServerLib.Buffs
             if (buff.Skill.NotSkillBreakType == 1 && owner.isNotSkill)
             {
                 owner.BuffRemove(buff);
+                return;
             }
-            else if (buff.Skill.KnockFlyBreakType == 1 && firstX != buff.Caster.Position.X && firstY != buff.Caster.Position.Y)
+            else if (buff.Skill.KnockFlyBreakType == 1 && (firstX != buff.Caster.Position.X || firstY != buff.Caster.Position.Y))
             {
                 owner.BuffRemove(buff);
+                return;
             }
 
             //调用技能

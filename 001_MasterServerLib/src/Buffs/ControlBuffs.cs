@@ -33,9 +33,15 @@ namespace MasterServerLib.Buffs
         {
 
             if (buff.Skill.NotSkillBreakType == 1 && owner.isNotSkill)
+            {
                 owner.BuffRemove(buff);
-            else if (buff.Skill.KnockFlyBreakType == 1 && (firstX != buff.Caster.Position.X && firstY != buff.Caster.Position.Y))
+                return;
+            }
+            else if (buff.Skill.KnockFlyBreakType == 1 && (firstX != buff.Caster.Position.X || firstY != buff.Caster.Position.Y))
+            {
                 owner.BuffRemove(buff);
+                return;
+            }
 
             // Time builds up across frames until it reaches tick. For example, with tick 1 and
             // frames of 0.4, the third frame brings the total to 1.2, which fires the tick. The

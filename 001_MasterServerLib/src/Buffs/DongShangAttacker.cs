@@ -133,14 +133,14 @@ namespace MasterServerLib.Buffs
         }
 
         /// <summary>
-        /// Both hooks read HIT_DAMAGE, so a skill hit reflects the value stored for the last hit.
+        /// A skill hit reflects the SKILL_DAMAGE that skill stored on the owner.
         /// </summary>
         public void onSkillAfter()
         {
-            if (owner.GetInt("HIT_DAMAGE") > 0)
+            if (owner.GetInt("SKILL_DAMAGE") > 0)
             {
                 owner.CreatPKS(buff.Skill.Id, owner.type, owner.Instance_id, owner.AttackerType, owner.Attacker_Id,
-                               owner.GetInt("HIT_DAMAGE"), buff.Id);
+                               owner.GetInt("SKILL_DAMAGE"), buff.Id);
             }
         }
     }

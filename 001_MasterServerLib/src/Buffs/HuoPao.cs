@@ -18,15 +18,13 @@ namespace MasterServerLib.Buffs
         public new void onUpdate(float deltaTime)
         {
             elaspedTime += deltaTime;
-            // Only one tick's delta is added to keepTime per tick, so the duration counts ticks
-            // and not wall time. For example, a tick of 1 with 0.1 frames adds about 0.1 each
-            // second.
+            // Each tick adds the whole time built up since the last one to keepTime.
             if (elaspedTime >= tick)
             {
                 // 몬스터의 타격주기 단위로 스킬발동
                 if (keepTime < durationTime)
                 {
-                    keepTime += deltaTime;
+                    keepTime += elaspedTime;
 
                     // 타겟에게로 이동
                     IFieldObject target = owner.GetTarget();

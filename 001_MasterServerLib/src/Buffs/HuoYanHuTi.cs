@@ -27,11 +27,13 @@ namespace MasterServerLib.Buffs
             if (buff.Skill.NotSkillBreakType == 1 && owner.isNotSkill)
             {
                 owner.BuffRemove(buff);
+                return;
             }
             else if (buff.Skill.KnockFlyBreakType == 1 &&
-                     firstX != buff.Caster.Position.X && firstY != buff.Caster.Position.Y)
+                     (firstX != buff.Caster.Position.X || firstY != buff.Caster.Position.Y))
             {
                 owner.BuffRemove(buff);
+                return;
             }
 
             elaspedTime += deltaTime;
@@ -53,8 +55,7 @@ namespace MasterServerLib.Buffs
 
                 if (keepTime < durationTime)
                 {
-                    // keepTime only grows by one delta per tick, so the duration counts ticks.
-                    keepTime += deltaTime;
+                    keepTime += elaspedTime;
                 }
                 else
                 {

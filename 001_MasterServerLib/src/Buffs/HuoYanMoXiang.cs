@@ -22,7 +22,7 @@ namespace MasterServerLib.Buffs
             {
                 if (keepTime < durationTime)
                 {
-                    keepTime += deltaTime;
+                    keepTime += elaspedTime;
                     IFieldObject target = owner.GetTarget();
                     // With no live target the summon is left to pick its own.
                     if (target == null || target.IsState_Dead)

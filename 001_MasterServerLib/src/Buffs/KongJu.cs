@@ -20,8 +20,7 @@ namespace MasterServerLib.Buffs
             {
                 owner.ChangeState(CharacterState.IDLE, true);
                 owner.BroadCastStop();
-                // These lockouts use the buff's full duration. ResetKeepTime renews them all
-                // except movement.
+                // These lockouts use the buff's full duration, and ResetKeepTime renews them all.
                 owner.SetNotAttack(buff.DurationTime);
                 owner.SetNotSkill(buff.DurationTime);
                 owner.SetNotMove(buff.DurationTime);
@@ -34,6 +33,7 @@ namespace MasterServerLib.Buffs
             keepTime = 0;
             owner.SetNotAttack(buff.DurationTime);
             owner.SetNotSkill(buff.DurationTime);
+            owner.SetNotMove(buff.DurationTime);
             owner.SetNotUseItem(buff.DurationTime);
         }
 

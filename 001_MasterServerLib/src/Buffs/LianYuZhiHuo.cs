@@ -31,7 +31,7 @@ namespace MasterServerLib.Buffs
             {
                 if (keepTime < durationTime)
                 {
-                    keepTime += deltaTime;
+                    keepTime += elaspedTime;
                 }
                 else
                 {

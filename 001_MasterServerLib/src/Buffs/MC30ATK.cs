@@ -44,6 +44,19 @@ namespace MasterServerLib.Buffs
                 isChange = false;
             }
         }
+
+        /// <summary>
+        /// Takes back a bonus that is still on when the buff ends.
+        /// </summary>
+        public void onRemove()
+        {
+            if (isAdd)
+            {
+                owner.Nature.EFF_ATK_RATIO -= (int)PhyATK;
+                owner.Nature.EFF_ATK_RATIO -= (int)MgcATK;
+                isAdd = false;
+            }
+        }
         public void onApply(string name)
         {
             switch (name)

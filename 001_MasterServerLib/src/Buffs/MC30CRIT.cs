@@ -45,6 +45,18 @@ namespace MasterServerLib.Buffs
             }
         }
 
+        /// <summary>
+        /// Takes back a bonus that is still on when the buff ends.
+        /// </summary>
+        public void onRemove()
+        {
+            if (isAdd)
+            {
+                owner.Nature.EFF_CRIT_RATIO -= (int)CRIT;
+                isAdd = false;
+            }
+        }
+
         public void onApply(string name)
         {
             switch (name)

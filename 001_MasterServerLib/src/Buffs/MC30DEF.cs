@@ -47,6 +47,19 @@ namespace MasterServerLib.Buffs
             }
         }
 
+        /// <summary>
+        /// Takes back a bonus that is still on when the buff ends.
+        /// </summary>
+        public void onRemove()
+        {
+            if (isAdd)
+            {
+                owner.Nature.EFF_DEF_RATIO -= (int)PhyDEF;
+                owner.Nature.EFF_DEF_RATIO -= (int)MgcDEF;
+                isAdd = false;
+            }
+        }
+
         public void onApply(string name)
         {
             switch (name)

@@ -32,13 +32,19 @@ namespace MasterServerLib.Buffs
         }
 
         /// <summary>
-        /// Casts on every "onNormalHitting" with no random roll. SkillId must be set in Memory
-        /// before BuffCastSkill.
+        /// Casts on "onNormalHitting" when Pot is 40 or less, about 40% of the time. SkillId must
+        /// be set in Memory before BuffCastSkill.
         /// </summary>
         public void Spurt()
         {
-            buff.Memory.SkillId = 9032;
-            buff.Caster.BuffCastSkill(buff);           
+            double Pot;
+            Pot = RAND.Range(0, 100);
+
+            if (Pot <= 40)
+            {
+                buff.Memory.SkillId = 9032;
+                buff.Caster.BuffCastSkill(buff);
+            }
         }
     }
 }

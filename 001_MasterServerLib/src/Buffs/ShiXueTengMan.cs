@@ -21,7 +21,7 @@ namespace MasterServerLib.Buffs
             {
                 if (keepTime < durationTime)
                 {
-                    keepTime += deltaTime;
+                    keepTime += elaspedTime;
                     IFieldObject target = owner.GetTarget();
                     if (target == null || target.IsState_Dead)
                     {

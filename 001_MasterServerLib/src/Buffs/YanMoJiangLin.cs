@@ -24,25 +24,25 @@ namespace MasterServerLib.Buffs
 
         public void onUpdate(float deltaTime)
         {
-            // Either break condition removes the buff, but the tick below still runs on this
-            // frame.
+            // Either break condition removes the buff and ends this update.
             if (buff.Skill.NotSkillBreakType == 1 && owner.isNotSkill)
             {
                 owner.BuffRemove(buff);
+                return;
             }
-            else if (buff.Skill.KnockFlyBreakType == 1 && firstX != buff.Caster.Position.X && firstY != buff.Caster.Position.Y)
+            else if (buff.Skill.KnockFlyBreakType == 1 && (firstX != buff.Caster.Position.X || firstY != buff.Caster.Position.Y))
             {
                 owner.BuffRemove(buff);
+                return;
             }
 
-            // keepTime only grows once per tick, by that frame's delta, so it is not a true
-            // elapsed time.
+            // Each tick adds the whole time built up since the last one to keepTime.
             elaspedTime += deltaTime;
             if (elaspedTime >= tick)
             {
                 if (keepTime < durationTime)
                 {
-                    keepTime += deltaTime;
+                    keepTime += elaspedTime;
                 }
                 else
                 {

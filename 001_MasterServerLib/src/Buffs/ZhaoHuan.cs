@@ -41,8 +41,8 @@ namespace MasterServerLib.Buffs
 
         public void onUpdate(float deltaTime)
         {
-            // Both coordinates must change; moving along a single axis does not count as moving.
-            if (firstX != buff.Caster.Position.X && firstY != buff.Caster.Position.Y)
+            // A change of either coordinate counts as moving.
+            if (firstX != buff.Caster.Position.X || firstY != buff.Caster.Position.Y)
             {
                 SetMemoryInfo(kuiLeiSkillId, position, buff.BuffCastSkillTargetID);
                 buff.Caster.BuffCastSkill(buff);
@@ -56,7 +56,7 @@ namespace MasterServerLib.Buffs
                 {
                     if (keepTime < durationTime)
                     {
-                        keepTime += deltaTime;
+                        keepTime += elaspedTime;
                         // Searches around the original cast input, not around the stored position.
                         IFieldObject target = owner.GetNearestFieldObjectInRange(buff.BuffCastSkillInput, range,TYPE.PC);
                         if (target != null)

@@ -5,8 +5,8 @@ using Util;
 namespace MasterServerLib.Buffs
 {
     /// <summary>
-    /// Poison over time. With skill 21340 the caster also heals 20% of each tick's damage,
-    /// truncated.
+    /// Poison over time, dealt once per tick. With skill 21340 the caster also heals 20% of each
+    /// tick's damage, truncated.
     /// </summary>
     public class ZhongDu : DefaultBuff, IBuffWrapper
     {
@@ -20,6 +20,14 @@ namespace MasterServerLib.Buffs
             {
                 // 진행되는 시간 카운트
                 keepTime += deltaTime;
+
+                // The poison and its lifesteal land once per tick, not every frame.
+                elaspedTime += deltaTime;
+                if (elaspedTime < tick)
+                {
+                    return;
+                }
+                elaspedTime = 0;
 
                 int hp = (int)buff.Damage;
                 owner.CreatPKS(buff.Skill.Id, buff.Caster.type, buff.Caster.Instance_id, owner.type, owner.Instance_id,

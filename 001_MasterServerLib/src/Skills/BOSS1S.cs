@@ -714,7 +714,7 @@ namespace MasterServerLib.Skills
 			// is expected as a fraction.
 			damage = damage*(1-target.Nature.EFF_DDAMAGE_RATIO) - target.Nature.EFF_DDAMAGE_VALUE;
 
-			values["damage"] = (int)damage;		
+			values["damage"] = (int)Math.Max(damage, 1);		
 
 			return values;
 		}
@@ -751,7 +751,7 @@ namespace MasterServerLib.Skills
 			damage = damage * (1+ target.Nature.EFF_DAMAGEOT_RATIO) + target.Nature.EFF_DAMAGEOT_VALUE;
 			damage = damage*(1 -target.Nature.EFF_DDAMAGE_RATIO) - target.Nature.EFF_DDAMAGE_VALUE;
 
-			values["damage"] = (int)damage;		
+			values["damage"] = (int)Math.Max(damage, 1);		
 
 			return values;
 		}

@@ -48,7 +48,7 @@ namespace MasterServerLib.Skills
             double damage = atkCAL_DAMAGE * atkParam + pureDamage;
             // Reduction ratio is in ten-thousandths, then a flat amount is subtracted. Ratio 2500
             // and value 50 turn 1000 into 700.
-            damage = damage * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000) - target.Nature.EFF_DDAMAGE_VALUE;
+            damage = damage * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000.0) - target.Nature.EFF_DDAMAGE_VALUE;
             damage = Math.Floor(damage);
 
             // Overwrites any dodge flag from the roll, so this hit always reaches the damage

@@ -37,7 +37,7 @@ namespace MasterServerLib.Skills
             double DamageVal = CAL_DAMAGE * atkdamage + pureCAL_DAMAGE * puredmage + spaval;
             // Reduction is per 10000; the flat value is subtracted after, so damage can drop below
             // zero.
-            DamageVal = DamageVal * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000) - target.Nature.EFF_DDAMAGE_VALUE;
+            DamageVal = DamageVal * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000.0) - target.Nature.EFF_DDAMAGE_VALUE;
 
             DamageVal = Math.Floor(DamageVal);
             // Dodge is always cleared here, so every hit reaches the damage branches.
@@ -75,10 +75,9 @@ namespace MasterServerLib.Skills
                 if (attacker.Nature.CAL_HP < maxCal)
                 {
                     // Heals half the damage dealt, scaled by curing ratio per 10000 plus a flat
-                    // amount; e.g. 400 damage, ratio 2000, value 10 gives 250 if the ratio divides
-                    // as a fraction.
+                    // amount; e.g. 400 damage, ratio 2000, value 10 gives 250.
                     double addValue = (double)damage * 0.5;
-                    addValue = addValue * (1 + attacker.Nature.EFF_CURING_RATIO / 10000) + attacker.Nature.EFF_CURING_VALUE;
+                    addValue = addValue * (1 + attacker.Nature.EFF_CURING_RATIO / 10000.0) + attacker.Nature.EFF_CURING_VALUE;
                     attacker.AddHP((int)addValue);
                     attacker.CreatPKSAddHp(skill.Id, attacker.Instance_id, attacker.Instance_id, (int)addValue, 154);
                 }

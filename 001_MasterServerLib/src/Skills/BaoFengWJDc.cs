@@ -38,9 +38,8 @@ namespace MasterServerLib.Skills
             spaval = spadamage * (0.31764 * (0.3 * Math.Pow(level, 2.85) + 50 * level) + 300) / 1000;
 
             double DamageVal = CAL_DAMAGE * atkdamage + pureCAL_DAMAGE * puredmage + spaval;
-            // EFF_DDAMAGE_RATIO is in parts of 10000; if it is an integer type the division
-            // truncates, so any value below 10000 removes nothing.
-            DamageVal = DamageVal * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000) - target.Nature.EFF_DDAMAGE_VALUE;
+            // EFF_DDAMAGE_RATIO is in parts of 10000: 2500 removes 25%.
+            DamageVal = DamageVal * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000.0) - target.Nature.EFF_DDAMAGE_VALUE;
 
             DamageVal = Math.Floor(DamageVal);
             // Dodge is forced off, so the zero-damage branch below is never taken.

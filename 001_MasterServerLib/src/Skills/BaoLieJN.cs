@@ -49,7 +49,7 @@ namespace MasterServerLib.Skills
             double damage = atkCAL_DAMAGE * atkParam + pureDamage;
             // Ratio in ten-thousandths, then a flat subtraction: ratio 1000 and value 20 turn 500
             // into 430.
-            damage = damage * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000) - target.Nature.EFF_DDAMAGE_VALUE;
+            damage = damage * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000.0) - target.Nature.EFF_DDAMAGE_VALUE;
             damage = Math.Floor(damage);
 
             result["is_dodge"] = false;

@@ -50,7 +50,7 @@ namespace MasterServerLib.Skills
 
             double Damage_DOUBLE = ((PHY_INT * PHY_double) + (MAG_INT * MAG_double) + SHUN_double);
             // Reduction: ratio in ten-thousandths, then a flat subtraction, then a floor.
-            Damage_DOUBLE = ((Damage_DOUBLE * (1 - (target.Nature.EFF_DDAMAGE_RATIO / 10000))
+            Damage_DOUBLE = ((Damage_DOUBLE * (1 - (target.Nature.EFF_DDAMAGE_RATIO / 10000.0))
                             - target.Nature.EFF_DDAMAGE_VALUE));
             Damage_DOUBLE = Math.Floor(Damage_DOUBLE);
             // 不能miss

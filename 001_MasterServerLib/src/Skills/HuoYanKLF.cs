@@ -43,7 +43,7 @@ namespace MasterServerLib.Skills
                 (0.3 * Math.Pow(level, 2.85) + 50 * level) + 300)) / 1000);
 
             double Damage_DOUBLE = ((PHY_INT * PHY_double) + (MAG_INT * MAG_double) + SHUN_double);
-            Damage_DOUBLE = ((Damage_DOUBLE * (1 - (target.Nature.EFF_DDAMAGE_RATIO / 10000))
+            Damage_DOUBLE = ((Damage_DOUBLE * (1 - (target.Nature.EFF_DDAMAGE_RATIO / 10000.0))
                             - target.Nature.EFF_DDAMAGE_VALUE));
             Damage_DOUBLE = Math.Floor(Damage_DOUBLE);
             // 不能miss

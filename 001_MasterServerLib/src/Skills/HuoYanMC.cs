@@ -54,7 +54,7 @@ namespace MasterServerLib.Skills
 
             double Damage_DOUBLE = ((PHY_INT * PHY_double) + (MAG_INT * MAG_double) + SHUN_double);
             // Reduction scale is 10000, so 1000 cuts damage by 10% before the flat subtraction.
-            Damage_DOUBLE = ((Damage_DOUBLE * (1 - (target.Nature.EFF_DDAMAGE_RATIO / 10000))
+            Damage_DOUBLE = ((Damage_DOUBLE * (1 - (target.Nature.EFF_DDAMAGE_RATIO / 10000.0))
                             - target.Nature.EFF_DDAMAGE_VALUE));
             Damage_DOUBLE = Math.Floor(Damage_DOUBLE);
             // 不能miss
@@ -86,7 +86,7 @@ namespace MasterServerLib.Skills
 				double skillDamage = buff.Skill.SkillParam2;
 				double DamageBase = skillDamage * ((0.31764 * 
 				(0.3 * Math.Pow(Level, 2.85) + 50 * Level) + 300) / 1000);
-				DamageBase = ((DamageBase * (1 - (buff.Owner.Nature.EFF_DDAMAGE_RATIO / 10000))
+				DamageBase = ((DamageBase * (1 - (buff.Owner.Nature.EFF_DDAMAGE_RATIO / 10000.0))
 							- buff.Owner.Nature.EFF_DDAMAGE_VALUE));
 				// This burn is floored, unlike the LieYanZ and LieYanFBDc burns, so it keeps whole
 				// numbers.

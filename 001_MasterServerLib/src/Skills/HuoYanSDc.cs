@@ -45,7 +45,7 @@ namespace MasterServerLib.Skills
             double Damage_DOUBLE = ((PHY_INT * PHY_double) + (MAG_INT * MAG_double) + SHUN_double);
             // EFF_DDAMAGE_RATIO is in ten-thousandths, so 2500 removes 25% before the flat
             // EFF_DDAMAGE_VALUE is taken off. Nothing here stops the result going negative.
-            Damage_DOUBLE = ((Damage_DOUBLE * (1 - (target.Nature.EFF_DDAMAGE_RATIO / 10000))
+            Damage_DOUBLE = ((Damage_DOUBLE * (1 - (target.Nature.EFF_DDAMAGE_RATIO / 10000.0))
                             - target.Nature.EFF_DDAMAGE_VALUE));
             Damage_DOUBLE = Math.Floor(Damage_DOUBLE);
             // 不能miss

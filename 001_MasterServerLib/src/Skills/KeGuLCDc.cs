@@ -37,7 +37,7 @@ namespace MasterServerLib.Skills
 
             double DamageVal = CAL_DAMAGE * atkdamage + pureCAL_DAMAGE * puredmage + spaval;
             // Ratio reduction per 10000 then flat; can go negative.
-            DamageVal = DamageVal * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000) - target.Nature.EFF_DDAMAGE_VALUE;
+            DamageVal = DamageVal * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000.0) - target.Nature.EFF_DDAMAGE_VALUE;
 
             DamageVal = Math.Floor(DamageVal);
             // Dodge is always cleared here.

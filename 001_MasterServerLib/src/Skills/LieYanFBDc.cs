@@ -46,7 +46,7 @@ namespace MasterServerLib.Skills
 
             double Damage_DOUBLE = ((PHY_INT * PHY_double) + (MAG_INT * MAG_double) + SHUN_double);
             // Ratio in ten-thousandths, then the flat value; both come from the target's Nature.
-            Damage_DOUBLE = ((Damage_DOUBLE * (1 - (target.Nature.EFF_DDAMAGE_RATIO / 10000))
+            Damage_DOUBLE = ((Damage_DOUBLE * (1 - (target.Nature.EFF_DDAMAGE_RATIO / 10000.0))
                             - target.Nature.EFF_DDAMAGE_VALUE));
             Damage_DOUBLE = Math.Floor(Damage_DOUBLE);
             // 不能miss
@@ -76,7 +76,7 @@ namespace MasterServerLib.Skills
                 (0.3 * Math.Pow(Level, 2.85) + 50 * Level) + 300) / 1000);
                 // The reduction comes from the buff owner, the burned target. The value is not
                 // floored, unlike HuoYanMC's burn.
-                DamageBase = ((DamageBase * (1 - (buff.Owner.Nature.EFF_DDAMAGE_RATIO / 10000))
+                DamageBase = ((DamageBase * (1 - (buff.Owner.Nature.EFF_DDAMAGE_RATIO / 10000.0))
                             - buff.Owner.Nature.EFF_DDAMAGE_VALUE));
                 buff.Damage = (float)DamageBase;
             }

@@ -59,7 +59,7 @@ namespace MasterServerLib.Skills
                 // target's reduction is then applied, with no flooring.
                 double DamageBase = skillDamage * ((0.31764 * 
                 (0.3 * Math.Pow(buff.LevelLast, 2.85) + 50 * buff.LevelLast) + 300) / 1000);
-                DamageBase = ((DamageBase * (1 - (buff.Owner.Nature.EFF_DDAMAGE_RATIO / 10000))
+                DamageBase = ((DamageBase * (1 - (buff.Owner.Nature.EFF_DDAMAGE_RATIO / 10000.0))
                             - buff.Owner.Nature.EFF_DDAMAGE_VALUE));
                 buff.Damage = (float)DamageBase;
             }

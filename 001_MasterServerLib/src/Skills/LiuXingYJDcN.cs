@@ -43,7 +43,7 @@ namespace MasterServerLib.Skills
             double damage = atkCAL_DAMAGE * atkParam + pureDamage;
             // Ratio in ten-thousandths: 5000 halves the damage before the flat value is
             // subtracted.
-            damage = damage * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000) - target.Nature.EFF_DDAMAGE_VALUE;
+            damage = damage * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000.0) - target.Nature.EFF_DDAMAGE_VALUE;
             damage = Math.Floor(damage);
 
             result["is_dodge"] = false;

@@ -41,9 +41,8 @@ namespace MasterServerLib.Skills
             dmg = dmg * (1 - target.Nature.EFF_DDAMAGE_RATIO) -
                                         target.Nature.EFF_DDAMAGE_VALUE;
 
-            // The result can be zero or negative when the target's reduction value is larger than
-            // the raw damage.
-            Args["damage"] = (int)dmg;
+            // Like a landed hit, the tick deals at least 1, however strong the damage reduction.
+            Args["damage"] = (int)Math.Max(dmg, 1);
 
             return Args;
         }

@@ -36,8 +36,8 @@ namespace MasterServerLib.Skills
             dmg = dmg * (1 - target.Nature.EFF_DDAMAGE_RATIO) -
                                         target.Nature.EFF_DDAMAGE_VALUE;
 
-            // There is no floor here, so strong damage reduction can give a result of 0 or below.
-            Args["damage"] = (int)dmg;
+            // Like a landed hit, the tick deals at least 1, however strong the damage reduction.
+            Args["damage"] = (int)System.Math.Max(dmg, 1);
 
             return Args;
         }

@@ -45,7 +45,7 @@ namespace MasterServerLib.Skills
 
             double damage = atkCAL_DAMAGE * atkParam + pureCAL_DAMAGE * pureAtkParam + pureDamage;
             // Ratio in ten-thousandths, then a flat subtraction.
-            damage = damage * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000) - target.Nature.EFF_DDAMAGE_VALUE;
+            damage = damage * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000.0) - target.Nature.EFF_DDAMAGE_VALUE;
             damage = Math.Floor(damage);
 
             result["is_dodge"] = false;
@@ -86,11 +86,11 @@ namespace MasterServerLib.Skills
 
             // Damage-over-time bonus in ten-thousandths plus a flat amount, read from the owner's
             // stats.
-            double damage = pureDamage * (1 + buff.Owner.Nature.EFF_DAMAGEOT_RATIO / 10000) + buff.Owner.Nature.EFF_DAMAGEOT_VALUE;
+            double damage = pureDamage * (1 + buff.Owner.Nature.EFF_DAMAGEOT_RATIO / 10000.0) + buff.Owner.Nature.EFF_DAMAGEOT_VALUE;
 
             // The owner's reduction applies afterwards. With ratio 2000 and value 10, a tick of
             // 526 becomes 410.
-            damage = damage * (1 - buff.Owner.Nature.EFF_DDAMAGE_RATIO / 10000) - buff.Owner.Nature.EFF_DDAMAGE_VALUE;
+            damage = damage * (1 - buff.Owner.Nature.EFF_DDAMAGE_RATIO / 10000.0) - buff.Owner.Nature.EFF_DDAMAGE_VALUE;
 
             damage = Math.Floor(damage);
 

@@ -38,7 +38,7 @@ namespace MasterServerLib.Skills
 
             double DamageVal = CAL_DAMAGE * atkdamage + spaval;
             // Ratio per 10000 then flat.
-            DamageVal = DamageVal * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000) - target.Nature.EFF_DDAMAGE_VALUE;
+            DamageVal = DamageVal * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000.0) - target.Nature.EFF_DDAMAGE_VALUE;
 
             DamageVal = Math.Floor(DamageVal);
             // Dodge is forced false.

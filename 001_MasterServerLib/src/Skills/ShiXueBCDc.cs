@@ -37,7 +37,7 @@ namespace MasterServerLib.Skills
 
             double DamageVal = CAL_DAMAGE * atkdamage + pureCAL_DAMAGE * puredmage + spaval;
             // Ratio is per 10000; the flat reduction is taken after scaling.
-            DamageVal = DamageVal * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000) - target.Nature.EFF_DDAMAGE_VALUE;
+            DamageVal = DamageVal * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000.0) - target.Nature.EFF_DDAMAGE_VALUE;
 
             DamageVal = Math.Floor(DamageVal);
             // Dodge is forced false, so the zero branch is never used.
@@ -77,7 +77,7 @@ namespace MasterServerLib.Skills
                     // Half the hit, then curing ratio per 10000 plus flat; the sum is truncated to
                     // int.
                     double addValue = (double)damage * 0.5;
-                    addValue = addValue * (1 + attacker.Nature.EFF_CURING_RATIO / 10000) + attacker.Nature.EFF_CURING_VALUE;
+                    addValue = addValue * (1 + attacker.Nature.EFF_CURING_RATIO / 10000.0) + attacker.Nature.EFF_CURING_VALUE;
                     attacker.AddHP((int)addValue);
                     attacker.CreatPKSAddHp(skill.Id, attacker.Instance_id, attacker.Instance_id, (int)addValue, 154);
                 }

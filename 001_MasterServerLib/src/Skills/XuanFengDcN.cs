@@ -41,7 +41,7 @@ namespace MasterServerLib.Skills
 
             double damage = atkCAL_DAMAGE * atkParam + pureDamage;
             // Ratio in ten-thousandths, then a flat subtraction.
-            damage = damage * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000) - target.Nature.EFF_DDAMAGE_VALUE;
+            damage = damage * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000.0) - target.Nature.EFF_DDAMAGE_VALUE;
             damage = Math.Floor(damage);
 
             result["is_dodge"] = false;

@@ -54,7 +54,7 @@ namespace MasterServerLib.Skills
             // Attack and pure parts are summed before the reduction is applied.
             double damage = atkCAL_DAMAGE * atkParam + pureCAL_DAMAGE * pureAtkParam + pureDamage;
             // Ratio in ten-thousandths, then the flat value is subtracted.
-            damage = damage * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000) - target.Nature.EFF_DDAMAGE_VALUE;
+            damage = damage * (1 - target.Nature.EFF_DDAMAGE_RATIO / 10000.0) - target.Nature.EFF_DDAMAGE_VALUE;
             damage = Math.Floor(damage);
 
             result["is_dodge"] = false;
