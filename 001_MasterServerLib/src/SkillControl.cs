@@ -409,8 +409,9 @@ namespace MasterServerLib
                     break;
                 // These five-digit ids are the four-digit skill id with a 0 appended, for example
                 // 1105 becomes 11050. Each one creates the Dc handler of that skill. Follow-up
-                // buffs rely on this mapping: BaoCi's buffs recast skill 11050. Changing one of
+                // buffs rely on this mapping: LiuXingYJN's buffs recast skill 11050. Changing one of
                 // these numbers therefore also breaks every buff that casts it.
+                // 11010 is the follow-up that XuanFengN (1103) recasts; HengSaoN (1101) has none.
                 case 11010:
                     handler = new XuanFengDcN();
                     break;
