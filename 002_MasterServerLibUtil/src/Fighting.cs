@@ -90,8 +90,8 @@ namespace MasterServerLibUtil
                 int skillId = data[0];
                 int level = data[1];
                 // 基础战力 = max((0.03 × (0.001 × 技能等级^4.55 + 200 × 技能等级) + 2) × 3, 技能等级 × 10)×59（技能倍率值）×0.1（系数调整值）×2
-                int basicSkillCp = (int)(Math.Max(3d * (0.03 * (0.001 * Math.Pow((double)level, 4.55) + 200 * level) + 2d), (double)(level * 10)) * 59d * 0.1 * 2d);
-                cp += (int)basicSkillCp;
+                int basicSkillCp = (int)(Math.Max(3d * (0.03 * (0.001 * Math.Pow(level, 4.55) + 200 * level) + 2d), level * 10) * 59d * 0.1 * 2d);
+                cp += basicSkillCp;
             }
 
             // 技能战力=技能战力值×0.1
