@@ -28,8 +28,7 @@ namespace Util
                     ulong value = BitConverter.ToUInt32(randomNumber, 0);
                     if (value < bound)
                     {
-                        int rand = (int)(min + (long)(value % (ulong)range));
-                        return rand;
+                        return (int)(min + (long)(value % (ulong)range));
                     }
                 }
             }
