@@ -241,7 +241,7 @@ namespace MasterServerLib
 
                     // REG_CRIT_MULTIPLE is in thousandths and is clamped to 1000..3000, so a crit
                     // scales damage by 1x to 3x; 1500 turns 73.75 into 110.625.
-                    critical = (int)Math.Min(Math.Max(critical, 1000), 3000);//最小为1,最大为3
+                    critical = Math.Min(Math.Max(critical, 1000), 3000);//最小为1,最大为3
 
                     realDamage = realDamage * critical / 1000.0;
 
@@ -921,7 +921,7 @@ namespace MasterServerLib
                         }
                         else
                         {
-                            rewardNum = (int)(putNum * 2);
+                            rewardNum = putNum * 2;
                         }
                         break;
                 }

@@ -28,7 +28,7 @@ namespace MasterServerLib.Buffs
         public void onFirst()
         {
             List<float> ParamList = buff.ParamList;
-            int lvPos = (int)buff.LevelLast - 1;
+            int lvPos = buff.LevelLast - 1;
 
             PhyDEF = ParamList[lvPos];
             MgcDEF = ParamList[lvPos];

@@ -27,7 +27,7 @@ namespace MasterServerLib.Buffs
         public void onFirst()
         {
             List<float> ParamList = buff.ParamList;
-            int lvPos = (int)buff.LevelLast - 1;
+            int lvPos = buff.LevelLast - 1;
             
             CureUP = ParamList[lvPos];
         }

@@ -22,7 +22,7 @@ namespace MasterServerLib.Buffs
         public void onFirst()
         {
             List<float> ParamList = buff.ParamList;
-            int lvPos = (int)buff.LevelLast - 1;
+            int lvPos = buff.LevelLast - 1;
 
             PhyATK = ParamList[lvPos];
             MgcATK = ParamList[lvPos];

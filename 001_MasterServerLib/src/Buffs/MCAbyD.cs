@@ -22,7 +22,7 @@ namespace MasterServerLib.Buffs
         public void onFirst()
         {
             List<float> ParamList = buff.ParamList;
-            int lvPos = (int)buff.LevelLast - 1;
+            int lvPos = buff.LevelLast - 1;
 
             // The bonus is fixed here from the owner's dodge at this moment. The parameter is in
             // ten-thousandths, and the dodge term appears twice. For example, param 500 with a

@@ -23,7 +23,7 @@ namespace MasterServerLib.Buffs
         public void onFirst()
         {
             List<float> ParamList = buff.ParamList;
-            int lvPos = (int)buff.LevelLast - 1;
+            int lvPos = buff.LevelLast - 1;
 
             Damage = (int)((ParamList[lvPos] / 10000.0) * buff.Damage);
             if (Damage < 1)

@@ -21,7 +21,7 @@ namespace MasterServerLib.Buffs
         public void onFirst()
         {
             List<float> ParamList = buff.ParamList;
-            int lvPos = (int)buff.LevelLast - 1;
+            int lvPos = buff.LevelLast - 1;
 
             CRIT = ParamList[lvPos];
         }

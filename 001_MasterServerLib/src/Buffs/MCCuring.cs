@@ -35,7 +35,7 @@ namespace MasterServerLib.Buffs
                 {
                     // Ten-thousandths of maximum health: 300 with 5000 health gives 150 before
                     // curing bonuses.
-                    Cure = (PL[Param] / 10000d) * (double)mHp;
+                    Cure = (PL[Param] / 10000d) * mHp;
                     Cure = Cure * (1 + buff.Owner.Nature.EFF_CURING_RATIO) + buff.Owner.Nature.EFF_CURING_VALUE;
                     // A heal of at least 1 is always sent when health is short.
                     if (Cure < 1) Cure = 1;

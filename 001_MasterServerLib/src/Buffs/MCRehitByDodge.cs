@@ -24,7 +24,7 @@ namespace MasterServerLib.Buffs
         public void onUpdate(float deltaTime)
         {
             List<float> ParamList = buff.ParamList;
-            int lvPos = (int)buff.LevelLast - 1;
+            int lvPos = buff.LevelLast - 1;
 
             int NormalDamage = (int)(owner.Nature.PRO_DODGE * (1.0 + owner.Nature.EFF_DODGE_RATIO) + owner.Nature.EFF_DODGE_VALUE + (owner.Nature.PRO_DODGE * (1.0 + owner.Nature.EFF_DODGE_RATIO) + owner.Nature.EFF_DODGE_VALUE));
 

@@ -21,7 +21,7 @@ namespace MasterServerLib.Buffs
         public void onFirst()
         {
             List<float> ParamList = buff.ParamList;
-            int lvPos = (int)buff.LevelLast - 1;
+            int lvPos = buff.LevelLast - 1;
             
             // Uses fixed index 10 at every level, scaled by level. For example, 0.5 at level 3
             // gives -0.5*100*3/10 = -15. ParamList needs at least 11 entries.

@@ -24,7 +24,7 @@ namespace MasterServerLib.Buffs
         public void onFirst()
         {
             List<float> ParamList = buff.ParamList;
-            int lvPos = (int)buff.LevelLast - 1;
+            int lvPos = buff.LevelLast - 1;
             
             DRATIO = ParamList[lvPos];
             owner.Nature.EFF_DAMAGEOT_RATIO += (int)DRATIO;

@@ -76,7 +76,7 @@ namespace MasterServerLib.Skills
                 {
                     // Heals half the damage dealt, scaled by curing ratio per 10000 plus a flat
                     // amount; e.g. 400 damage, ratio 2000, value 10 gives 250.
-                    double addValue = (double)damage * 0.5;
+                    double addValue = damage * 0.5;
                     addValue = addValue * (1 + attacker.Nature.EFF_CURING_RATIO / 10000.0) + attacker.Nature.EFF_CURING_VALUE;
                     attacker.AddHP((int)addValue);
                     attacker.CreatPKSAddHp(skill.Id, attacker.Instance_id, attacker.Instance_id, (int)addValue, 154);

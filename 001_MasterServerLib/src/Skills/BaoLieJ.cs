@@ -61,7 +61,7 @@ namespace MasterServerLib.Skills
                 {
                     // REG_CRIT_MULTIPLE is in thousandths, so 1500 multiplies the damage by 1.5.
                     // The crit is applied after the target's reduction.
-                    damageResult["damage"] = (int)Math.Floor((Double)damage * attacker.Nature.REG_CRIT_MULTIPLE / 1000);
+                    damageResult["damage"] = (int)Math.Floor(damage * attacker.Nature.REG_CRIT_MULTIPLE / 1000);
                 }
                 else
                 {

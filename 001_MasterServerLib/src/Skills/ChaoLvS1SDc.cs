@@ -60,7 +60,7 @@ namespace MasterServerLib.Skills
                 if ((bool)(dict["is_critical"])) 
                 {
                     // The crit multiple counts per thousand, e.g. 700 with 1500 gives 1050.
-                    dict["damage"] = (int)(Math.Floor((double)(Rate_Dmg * attacker.Nature.REG_CRIT_MULTIPLE / 1000.0)));
+                    dict["damage"] = (int)(Math.Floor(Rate_Dmg * attacker.Nature.REG_CRIT_MULTIPLE / 1000.0));
                 }
                 else
                 {

@@ -283,14 +283,14 @@ namespace MasterServerLib.Skills
 
       int atkCalDamage = (int)iRet["atkCAL_DAMAGE"];
       int pureCalDamage = (int)iRet["pureCAL_DAMAGE"];
-      double ratePhy = (double)0.3;
-      double ratePh = (double)0.2;
-      double value = (double)0;
+      double ratePhy = 0.3;
+      double ratePh = 0.2;
+      double value = 0;
       // 2.718 stands in for e, so this is roughly 12 * e^(0.043 * level). Example: level 10 gives
       // 12 * 1.537 ≈ 18.4, and level 50 gives 12 * 8.58 ≈ 103.
-      value = ((double)12 * Math.Pow(2.718, ((double)0.043 * level)));
+      value = (12 * Math.Pow(2.718, (0.043 * level)));
       // Example: atk 500, pure 200, level 10 gives 150 + 40 + 18.4 = 208.4, floored to 208.
-      double oDamage = ((double)atkCalDamage * ratePhy + (double)pureCalDamage * ratePh + value);
+      double oDamage = (atkCalDamage * ratePhy + pureCalDamage * ratePh + value);
       oDamage = Math.Floor(oDamage);
       iRet["is_dodge"] = false;
       if ((bool)iRet["is_dodge"])
@@ -332,11 +332,11 @@ namespace MasterServerLib.Skills
 
       int atkCalDamage = (int)iRet["atkCAL_DAMAGE"];
       int pureCalDamage = (int)iRet["pureCAL_DAMAGE"];
-      double ratePhy = (double)0.2;
-      double ratePh = (double)0.2;
-      double value = (double)0;
-      value = ((double)8.9 * Math.Pow(2.718, ((double)0.043 * level)));
-      double oDamage = ((double)atkCalDamage * ratePhy + (double)pureCalDamage * ratePh + value);
+      double ratePhy = 0.2;
+      double ratePh = 0.2;
+      double value = 0;
+      value = (8.9 * Math.Pow(2.718, (0.043 * level)));
+      double oDamage = (atkCalDamage * ratePhy + pureCalDamage * ratePh + value);
       oDamage = Math.Floor(oDamage);
       iRet["is_dodge"] = false;
       if ((bool)iRet["is_dodge"])
@@ -406,11 +406,11 @@ namespace MasterServerLib.Skills
 
       int atkCalDamage = (int)iRet["atkCAL_DAMAGE"];
       int pureCalDamage = (int)iRet["pureCAL_DAMAGE"];
-      double ratePhy = (double)0;
-      double ratePh = (double)0;
-      double value = (double)0;
-      value = ((double)12.2 * Math.Pow(2.718, ((double)0.043 * level)));
-      double oDamage = ((double)atkCalDamage * ratePhy + (double)pureCalDamage * ratePh + value);
+      double ratePhy = 0;
+      double ratePh = 0;
+      double value = 0;
+      value = (12.2 * Math.Pow(2.718, (0.043 * level)));
+      double oDamage = (atkCalDamage * ratePhy + pureCalDamage * ratePh + value);
       oDamage = Math.Floor(oDamage);
       iRet["is_dodge"] = false;
       if ((bool)iRet["is_dodge"])
@@ -443,8 +443,8 @@ namespace MasterServerLib.Skills
 
       // Example: level 10 with no critical gives floor(12.2 * 1.537) = 18 on the buff over its 1
       // s.
-      buff.DurationTime = (float)1;
-      buff.Damage = (Int32)oDamage;
+      buff.DurationTime = 1;
+      buff.Damage = oDamage;
     }
   }
 
@@ -464,8 +464,8 @@ namespace MasterServerLib.Skills
       // buff with its defaults.
       if (buff.Key == "DEF")
       {
-        buff.DurationTime = (float)5;
-        buff.Damage = (Int32)3;
+        buff.DurationTime = 5;
+        buff.Damage = 3;
         buff.IsDebuff = false;
         // A very large split count keeps this buff ticking for its whole 5 s duration instead of
         // ending after a few repeats.
@@ -473,8 +473,8 @@ namespace MasterServerLib.Skills
       }
       if (buff.Key == "DongShangAttacker")
       {
-        buff.DurationTime = (float)5;
-        buff.Damage = (Int32)5;
+        buff.DurationTime = 5;
+        buff.Damage = 5;
         buff.BuffCastSkillNum = 3904;
         // The position is fixed at cast time, as in the other cast-skill buffs.
         buff.BuffCastSkillInput = buff.Caster.Position;
@@ -506,9 +506,9 @@ namespace MasterServerLib.Skills
     }
     public void MakeBuff(IBuff buff)
     {
-      buff.DurationTime = (float)5;
+      buff.DurationTime = 5;
       // Example: level 10 gives floor(5 * 1.537) = 7 per tick. Level 0 gives 5.
-      buff.Damage = (Int32)((double)5 * Math.Pow(2.718, ((double)0.043 * buff.LevelLast)));
+      buff.Damage = (Int32)(5 * Math.Pow(2.718, (0.043 * buff.LevelLast)));
       buff.Split_Count = 9999;
     }
   }
@@ -538,12 +538,12 @@ namespace MasterServerLib.Skills
 
       int atkCalDamage = (int)iRet["atkCAL_DAMAGE"];
       int pureCalDamage = (int)iRet["pureCAL_DAMAGE"];
-      double ratePhy = (double)0.4;
-      double ratePh = (double)0.4;
-      double value = (double)0;
+      double ratePhy = 0.4;
+      double ratePh = 0.4;
+      double value = 0;
       // Largest level term in this file. Example: level 10 gives 45.3 * 1.537 ≈ 69.6.
-      value = ((double)45.3 * Math.Pow(2.718, ((double)0.043 * level)));
-      double oDamage = ((double)atkCalDamage * ratePhy + (double)pureCalDamage * ratePh + value);
+      value = (45.3 * Math.Pow(2.718, (0.043 * level)));
+      double oDamage = (atkCalDamage * ratePhy + pureCalDamage * ratePh + value);
       oDamage = Math.Floor(oDamage);
       iRet["is_dodge"] = false;
       if ((bool)iRet["is_dodge"])
@@ -606,13 +606,13 @@ namespace MasterServerLib.Skills
 
       int atkCalDamage = (int)iRet["atkCAL_DAMAGE"];
       int pureCalDamage = (int)iRet["pureCAL_DAMAGE"];
-      double ratePhy = (double)0.3;
-      double ratePh = (double)0.3;
-      double value = (double)0;
+      double ratePhy = 0.3;
+      double ratePh = 0.3;
+      double value = 0;
       // Example: level 10 gives 12.4 * 1.537 ≈ 19.1. Weights of 0.3 apply to both attack and pure
       // damage.
-      value = ((double)12.4 * Math.Pow(2.718, ((double)0.043 * level)));
-      double oDamage = ((double)atkCalDamage * ratePhy + (double)pureCalDamage * ratePh + value);
+      value = (12.4 * Math.Pow(2.718, (0.043 * level)));
+      double oDamage = (atkCalDamage * ratePhy + pureCalDamage * ratePh + value);
       oDamage = Math.Floor(oDamage);
       iRet["is_dodge"] = false;
       if ((bool)iRet["is_dodge"])
@@ -656,11 +656,11 @@ namespace MasterServerLib.Skills
 
       int atkCalDamage = (int)iRet["atkCAL_DAMAGE"];
       int pureCalDamage = (int)iRet["pureCAL_DAMAGE"];
-      double ratePhy = (double)0;
-      double ratePh = (double)0;
-      double value = (double)0;
-      value = ((double)12.2 * Math.Pow(2.718, ((double)0.043 * level)));
-      double oDamage = ((double)atkCalDamage * ratePhy + (double)pureCalDamage * ratePh + value);
+      double ratePhy = 0;
+      double ratePh = 0;
+      double value = 0;
+      value = (12.2 * Math.Pow(2.718, (0.043 * level)));
+      double oDamage = (atkCalDamage * ratePhy + pureCalDamage * ratePh + value);
       oDamage = Math.Floor(oDamage);
       iRet["is_dodge"] = false;
       if ((bool)iRet["is_dodge"])
@@ -690,8 +690,8 @@ namespace MasterServerLib.Skills
 
       int oDamage = (int)iRet["damage"];
 
-      buff.DurationTime = (float)1;
-      buff.Damage = (Int32)oDamage;
+      buff.DurationTime = 1;
+      buff.Damage = oDamage;
     }
   }
 
@@ -743,12 +743,12 @@ namespace MasterServerLib.Skills
 
       int atkCalDamage = (int)iRet["atkCAL_DAMAGE"];
       int pureCalDamage = (int)iRet["pureCAL_DAMAGE"];
-      double ratePhy = (double)0;
-      double ratePh = (double)0;
-      double value = (double)0;
+      double ratePhy = 0;
+      double ratePh = 0;
+      double value = 0;
       // Zero weights make this level-only. Example: level 10 gives floor(6.1 * 1.537) = 9.
-      value = ((double)6.1 * Math.Pow(2.718, ((double)0.043 * level)));
-      double oDamage = ((double)atkCalDamage * ratePhy + (double)pureCalDamage * ratePh + value);
+      value = (6.1 * Math.Pow(2.718, (0.043 * level)));
+      double oDamage = (atkCalDamage * ratePhy + pureCalDamage * ratePh + value);
       oDamage = Math.Floor(oDamage);
       iRet["is_dodge"] = false;
       if ((bool)iRet["is_dodge"])
@@ -821,11 +821,11 @@ namespace MasterServerLib.Skills
 
       int atkCalDamage = (int)iRet["atkCAL_DAMAGE"];
       int pureCalDamage = (int)iRet["pureCAL_DAMAGE"];
-      double ratePhy = (double)0.1;
-      double ratePh = (double)0.1;
-      double value = (double)0;
-      value = ((double)4.5 * Math.Pow(2.718, ((double)0.043 * level)));
-      double oDamage = ((double)atkCalDamage * ratePhy + (double)pureCalDamage * ratePh + value);
+      double ratePhy = 0.1;
+      double ratePh = 0.1;
+      double value = 0;
+      value = (4.5 * Math.Pow(2.718, (0.043 * level)));
+      double oDamage = (atkCalDamage * ratePhy + pureCalDamage * ratePh + value);
       oDamage = Math.Floor(oDamage);
       iRet["is_dodge"] = false;
       if ((bool)iRet["is_dodge"])
@@ -895,13 +895,13 @@ namespace MasterServerLib.Skills
 
       int atkCalDamage = (int)iRet["atkCAL_DAMAGE"];
       int pureCalDamage = (int)iRet["pureCAL_DAMAGE"];
-      double ratePhy = (double)0.2;
-      double ratePh = (double)0.2;
-      double value = (double)0;
+      double ratePhy = 0.2;
+      double ratePh = 0.2;
+      double value = 0;
       // Uses a different curve: 30 * e^(0.04 * level) - 12. Example: level 0 gives 18, and level
       // 25 gives 30 * 2.718 - 12 ≈ 69.5.
-      value = (((double)30 * Math.Pow(2.718, ((double)0.04 * level))) - (double)12);
-      double oDamage = ((double)atkCalDamage * ratePhy + (double)pureCalDamage * ratePh + value);
+      value = ((30 * Math.Pow(2.718, (0.04 * level))) - 12);
+      double oDamage = (atkCalDamage * ratePhy + pureCalDamage * ratePh + value);
       oDamage = Math.Floor(oDamage);
       iRet["is_dodge"] = false;
       if ((bool)iRet["is_dodge"])
@@ -935,9 +935,9 @@ namespace MasterServerLib.Skills
     }
     public void MakeBuff(IBuff buff)
     {
-      buff.DurationTime = (float)3;
+      buff.DurationTime = 3;
       // Example: level 10 gives floor(97.5 * 1.537) = 149. Level 0 gives 97.
-      buff.Damage = (Int32)((double)97.5 * Math.Pow(2.718, ((double)0.043 * buff.LevelLast)));
+      buff.Damage = (Int32)(97.5 * Math.Pow(2.718, (0.043 * buff.LevelLast)));
       buff.IsDebuff = false;
     }
   }

@@ -81,7 +81,7 @@ namespace MasterServerLib.Skills
         {
             // Read the damage Hit stored, copy it to the attacker as "ATK_DAMAGE", and only then
             // fire the after-skill buff events.
-            int damage = (int)target.GetInt("SKILL_DAMAGE");
+            int damage = target.GetInt("SKILL_DAMAGE");
 
             attacker.Set("ATK_DAMAGE", damage);
 

@@ -68,7 +68,7 @@ namespace MasterServerLib.Skills
                 {
                     // Crit multiple is in thousandths. For example, 1500 turns 158 into
                     // Math.Floor(237.0) = 237.
-                    Damage_Data_Dictionary["damage"] = (int)((double)Math.Floor(dam2 * (double)attacker.Nature.REG_CRIT_MULTIPLE / 1000d));
+                    Damage_Data_Dictionary["damage"] = (int)Math.Floor(dam2 * attacker.Nature.REG_CRIT_MULTIPLE / 1000d);
                 }
                 else
                 {

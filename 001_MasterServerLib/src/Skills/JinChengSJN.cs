@@ -53,7 +53,7 @@ namespace MasterServerLib.Skills
                 if ((bool)Damage_Data_Dictionary["is_critical"])
                 {
                     // Crit multiple is in thousandths.
-                    Damage_Data_Dictionary["damage"] = (int)((double)Math.Floor(damage * (double)attacker.Nature.REG_CRIT_MULTIPLE / 1000d));
+                    Damage_Data_Dictionary["damage"] = (int)Math.Floor(damage * attacker.Nature.REG_CRIT_MULTIPLE / 1000d);
                 }
                 else
                 {

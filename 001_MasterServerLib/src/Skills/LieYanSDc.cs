@@ -62,7 +62,7 @@ namespace MasterServerLib.Skills
                 {
                     // The crit result is floored again after multiplying, so 750 with a multiple
                     // of 1500 gives 1125.
-                    damageResult["damage"] = (int)Math.Floor((Double)damage * attacker.Nature.REG_CRIT_MULTIPLE / 1000);
+                    damageResult["damage"] = (int)Math.Floor(damage * attacker.Nature.REG_CRIT_MULTIPLE / 1000);
                 }
                 else
                 {

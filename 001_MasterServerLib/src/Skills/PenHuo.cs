@@ -41,7 +41,7 @@ namespace MasterServerLib.Skills
 				// The crit multiple is in thousandths, so 1500 gives 1.5 times the floored damage.
 				if ((bool)results["is_critical"])
 				{
-					results["damage"] = (int)Math.Floor(num * (float)attacker.Nature.REG_CRIT_MULTIPLE / 1000);
+					results["damage"] = (int)Math.Floor(num * attacker.Nature.REG_CRIT_MULTIPLE / 1000);
 				}
 				else
 				{

@@ -38,7 +38,7 @@ namespace MasterServerLib.Skills
 			{
 				if ((bool)results["is_critical"])
 				{
-					results["damage"] = (int)Math.Floor((num * (float)attacker.Nature.REG_CRIT_MULTIPLE / 1000));
+					results["damage"] = (int)Math.Floor((num * attacker.Nature.REG_CRIT_MULTIPLE / 1000));
 				}
 				else
 				{

@@ -59,7 +59,7 @@ namespace MasterServerLib.Skills
                 {
                     // REG_CRIT_MULTIPLE is per mille: 1500 means ×1.5. The crit is applied after
                     // the target's reductions.
-                    damageDic["damage"] = (int)Math.Floor(damageCal * ((double)attacker.Nature.REG_CRIT_MULTIPLE / 1000.0));
+                    damageDic["damage"] = (int)Math.Floor(damageCal * (attacker.Nature.REG_CRIT_MULTIPLE / 1000.0));
                 }
                 else
                 {

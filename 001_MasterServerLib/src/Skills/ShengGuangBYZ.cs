@@ -58,7 +58,7 @@ namespace MasterServerLib.Skills
                 if ((bool)damageDic["is_critical"])
                 {
                     // Per mille crit multiplier, floored after the reductions.
-                    damageDic["damage"] = (int)Math.Floor(damageCal * ((double)attacker.Nature.REG_CRIT_MULTIPLE / 1000.0));
+                    damageDic["damage"] = (int)Math.Floor(damageCal * (attacker.Nature.REG_CRIT_MULTIPLE / 1000.0));
                 }
                 else
                 {

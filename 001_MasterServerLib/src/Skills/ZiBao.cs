@@ -14,12 +14,12 @@ namespace MasterServerLib.Skills
 			// A zero start means a single level, so the end is used alone.
 			if (levelFirst == 0)
 			{
-				num = (double)levelLast;
+				num = levelLast;
 			}
 			else
 			{
 				// Midpoint rounded down, for example levels 3 and 8 give 5.
-				num = Math.Floor(((double)levelFirst + (double)levelLast) / 2.0);
+				num = Math.Floor((levelFirst + (double)levelLast) / 2.0);
 			}
 			return this.BOSS4SF_Damage_Value(attacker, target, (int)num);
 		}
@@ -33,7 +33,7 @@ namespace MasterServerLib.Skills
 			dictionary["damage"] = 0;
 			// Level is a share in ten-thousandths of maximum health: level 2500 on 8000 health
 			// gives 2000.
-			double num = target.Nature.PRO_MAX_HP * (double)((double)level / 10000.0);
+			double num = target.Nature.PRO_MAX_HP * (level / 10000.0);
 			// Flooring means a share below one point deals zero damage.
 			dictionary["damage"] = (int)Math.Floor(num);
 			return dictionary;
