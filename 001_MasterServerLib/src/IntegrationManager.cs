@@ -125,9 +125,7 @@ namespace MasterServerLib
             double realDamage = 0;
 
 
-            int damageValueRand = 10;
-            int damageType = 0;
-            bool isNormalAttack = true;
+            bool isDodge = true;
 
 
             int tAttackValue = 0;
@@ -139,23 +137,14 @@ namespace MasterServerLib
             int atkSeed = attacker.Nature.PRO_ATK;
             int defSeed = target.Nature.PRO_DEF;
 
-            damageValueRand = atkSeed;
-            damageType = defSeed;
-
-
             // Base hit is ATK minus DEF, floored at 10% of ATK (BasisCoefficient 1000 / 10000),
             // plus 1. Example: ATK 500, DEF 480 gives max(20, 50) + 1 = 51; ATK 500, DEF 100 gives
             // 401.
-            tAttackValue =(int) Math.Max(damageValueRand - damageType, atkSeed * BasisCoefficient / 10000) + 1;
+            tAttackValue =(int) Math.Max(atkSeed - defSeed, atkSeed * BasisCoefficient / 10000) + 1;
 
 
             int EFF_DAMAGE_VALUE;
             int EFF_DAMAGE_RATIO;
-
-            int EFF_ATK_VALUE;
-            int EFF_ATK_RATIO;
-            int EFF_DEF_VALUE;
-            int EFF_DEF_RATIO;
             // A skill always takes the hit branch whatever the dodge roll, so isSkill bypasses
             // dodge entirely; only normal attacks can be dodged.
             if (dodgeRand <= dodgeRate || isSkill)
@@ -163,9 +152,7 @@ namespace MasterServerLib
                 EFF_DAMAGE_VALUE = attacker.Nature.EFF_DAMAGE_VALUE;
                 EFF_DAMAGE_RATIO = attacker.Nature.EFF_DAMAGE_RATIO;
 
-                // isNormalAttack ends up true only when the attack was dodged, and it is written
-                // out as "is_dodge", so the name reads the opposite of its meaning in the result.
-                isNormalAttack = false;
+                isDodge = false;
 
 
                 if (isSkill)
@@ -186,15 +173,8 @@ namespace MasterServerLib
           
 
 
-                EFF_ATK_VALUE = attacker.Nature.EFF_ATK_VALUE;
-                EFF_ATK_RATIO = attacker.Nature.EFF_ATK_RATIO;
-
-                EFF_DEF_VALUE = target.Nature.EFF_DEF_VALUE;
-                EFF_DEF_RATIO = target.Nature.EFF_DEF_RATIO;
-
                 // Damage bonus ratio is in ten-thousandths: EFF_DAMAGE_RATIO 2500 with base 51 and
-                // value 10 gives 51 * 1.25 + 10 = 73.75. EFF_ATK and EFF_DEF values read above do
-                // not enter this formula.
+                // value 10 gives 51 * 1.25 + 10 = 73.75.
                 realDamage = (tAttackValue + puroAttackValue) * (1 + EFF_DAMAGE_RATIO / 10000.0) + EFF_DAMAGE_VALUE;
 
             }
@@ -217,14 +197,12 @@ namespace MasterServerLib
 
             bool isCritical = false;
             // A dodged attack makes no crit roll.
-            if (canCrit && !isNormalAttack)
+            if (canCrit && !isDodge)
             {
                 if (criRate >= criRand)
                 {
-                    int icm, ECM_VALUE, ECM_RATIO;
+                    int icm;
                     icm = attacker.Nature.REG_CRIT_MULTIPLE;
-                    ECM_VALUE = attacker.Nature.EFF_CRIT_MULTIPLE_VALUE;
-                    ECM_RATIO = attacker.Nature.EFF_CRIT_MULTIPLE_RATIO;
                     int critical = 0;
                     isCritical = true;
 
@@ -273,9 +251,9 @@ namespace MasterServerLib
 
             Dictionary<string, object> data = new Dictionary<string, object>();
             data["is_block"] = false;
-            data["is_dodge"] = isNormalAttack;
+            data["is_dodge"] = isDodge;
             data["is_critical"] = isCritical;
-            if (isNormalAttack)
+            if (isDodge)
             {
                 data["damage"] = 0;
             }
@@ -310,14 +288,12 @@ namespace MasterServerLib
 
         public static double SCP_DODGE_RATE(IFieldObject attacker, IFieldObject target)
         {
-            double dodgePercnt = 0;
-
             double ATK_MODULUS = 0;
             double ATD_MODULUS = 0;
 
             double ATKRATE = 0;
 
-            double incash = 0;
+            double hitRate = 0;
 
 
             int ATK_HIT = attacker.Nature.PRO_HIT;
@@ -358,9 +334,9 @@ namespace MasterServerLib
 
             // The flat EFF_HIT_RESULT_VALUE is an int added to a 0..1 probability, so any value of
             // 1 or more guarantees a hit; the ratio is in ten-thousandths.
-            incash = ATKRATE * (1 + EFF_HIT_RESULT_RATIO / 10000.0) + EFF_HIT_RESULT_VALUE;
+            hitRate = ATKRATE * (1 + EFF_HIT_RESULT_RATIO / 10000.0) + EFF_HIT_RESULT_VALUE;
 
-            return incash;
+            return hitRate;
         }
 
         public static int SCP_CRITICAL_RATE(IFieldObject attacker, IFieldObject target)
@@ -377,7 +353,7 @@ namespace MasterServerLib
             int eff_tenacity_value = target.Nature.EFF_TENACITY_VALUE;
             int eff_tenacity_ratio = target.Nature.EFF_TENACITY_RATIO;
 
-            double criRand = 0;
+            double critRate = 0;
 
             double attackseed = 0;
             double atkseed2 = 0;
@@ -395,10 +371,10 @@ namespace MasterServerLib
             // divides by zero and yields NaN or infinity, and the int cast of that is unspecified.
             atkseed2 = criModule * (attackseed - defendseed) / attackseed;
 
-            criRand = atkseed2 * (1 + eff_Crit_Result_Ratio / 10000.0) + eff_Crit_Result_value;
+            critRate = atkseed2 * (1 + eff_Crit_Result_Ratio / 10000.0) + eff_Crit_Result_value;
          
             // The result is truncated to int, and SCP_BATTLE_DAMAGE compares it with a 0..100 roll.
-            return (int)criRand;
+            return (int)critRate;
        }
         #endregion
 
@@ -1065,7 +1041,7 @@ namespace MasterServerLib
             if (!isDiamond)//金币模式
             {
                 int random = 0;
-                int num = 0;
+                int petCount = 0;
                 // Each pull rolls a category on 1..100; the 81..100 pet band covers 20 values.
                 for (int i = 0; i < buyNum; i++)
                 {
@@ -1150,7 +1126,7 @@ namespace MasterServerLib
                         }
                         // In gold mode any pet reward counts toward the pity rule, not only higher
                         // qualities.
-                        num++;//宠物品质计数
+                        petCount++;//宠物品质计数
                         random = Util.RAND.Range(0, selectList.Count - 1);
                         rewardList.Add(new int[2] { selectList[random].Id, 1 });//在抽卡库中随机选一项
                     }
@@ -1158,7 +1134,7 @@ namespace MasterServerLib
                 // Ten-pull pity in gold mode: with no pet, the tenth reward is replaced with a
                 // green (50%), blue or purple pet. This relies on exactly one reward added per
                 // pull.
-                if (num == 0 && buyNum == 10)//保底
+                if (petCount == 0 && buyNum == 10)//保底
                 {
                     selectList = new List<PetTreasureModel>();
                     random = Util.RAND.Range(1, 100);
@@ -1186,7 +1162,7 @@ namespace MasterServerLib
             if (isDiamond)//钻石模式
             {
                 int random = 0;
-                int num = 0;
+                int petCount = 0;
                 for (int i = 0; i < buyNum; i++)
                 {
                     selectList = new List<PetTreasureModel>();
@@ -1264,13 +1240,13 @@ namespace MasterServerLib
                             selectList = treasureList[15];//紫
                             // In diamond mode only purple and gold pets count toward the ten-pull
                             // pity.
-                            num++;//宠物品质计数
+                            petCount++;//宠物品质计数
                         }
                         else if (random <= petsProb[3])
                         {
                             selectList = treasureList[16];//金
                             hasOrange = true;
-                            num++;//宠物品质计数
+                            petCount++;//宠物品质计数
                         }
                         random = Util.RAND.Range(0, selectList.Count - 1);
                         rewardList.Add(new int[2] { selectList[random].Id, 1 });//在抽卡库中随机选一项
@@ -1286,10 +1262,10 @@ namespace MasterServerLib
                     random = Util.RAND.Range(1, selectList.Count());
                     rewardList[9][0] = selectList[random - 1].Id;
                     rewardList[9][1] = 1;
-                    num++;
+                    petCount++;
                 }
 
-                if (num == 0 && buyNum == 10)//保底
+                if (petCount == 0 && buyNum == 10)//保底
                 {
                     selectList = new List<PetTreasureModel>();
                     random = Util.RAND.Range(1, 100);
@@ -1500,7 +1476,7 @@ namespace MasterServerLib
         public static Dictionary<string, object> 
             SCP_PetReward(int CurrentPetQuality)
         {
-            Dictionary<string, object> list = new Dictionary<string, object>();
+            Dictionary<string, object> reward = new Dictionary<string, object>();
             List<int[]> rewardForQuality = new List<int[]>();
             rewardForQuality.Add(new int[] { 5, 5, 20 });
             rewardForQuality.Add(new int[] { 5, 5, 20 });
@@ -1519,9 +1495,9 @@ namespace MasterServerLib
             rewardForQuality.Add(new int[] { 25, 5, 20 });
             rewardForQuality.Add(new int[] { 30, 5, 20 });
 
-            list["ResourceID1"] = 4;//水晶资源id=4
-            list["ResourceID2"] = 6;//奖励道具id1
-            list["ResourceID3"] = 7;//奖励道具id2
+            reward["ResourceID1"] = 4;//水晶资源id=4
+            reward["ResourceID2"] = 6;//奖励道具id1
+            reward["ResourceID3"] = 7;//奖励道具id2
             int rand = Util.RAND.Range(0, 100);
             int[] multipProb = new int[] { 50, 75, 100 };
             int temp = 0;
@@ -1534,25 +1510,25 @@ namespace MasterServerLib
             switch (temp)
             {
                 case 0:
-                    list["Multiple"] = 1;
+                    reward["Multiple"] = 1;
                     temp = 1;
                     break;
                 case 1:
-                    list["Multiple"] = 2;
+                    reward["Multiple"] = 2;
                     temp = 2;
                     break;
                 case 2:
-                    list["Multiple"] = 4;
+                    reward["Multiple"] = 4;
                     temp = 4;
                     break;
             }
 
             // Quality is 1-based into the 16 rows; a quality of 0 or above 16 throws. Quality 4 at
             // 2x gives 20, 10 and 40.
-            list["Value1"] = rewardForQuality[CurrentPetQuality - 1][0] * temp;
-            list["Value2"] = rewardForQuality[CurrentPetQuality - 1][1] * temp;
-            list["Value3"] = rewardForQuality[CurrentPetQuality - 1][2] * temp;
-            return list;
+            reward["Value1"] = rewardForQuality[CurrentPetQuality - 1][0] * temp;
+            reward["Value2"] = rewardForQuality[CurrentPetQuality - 1][1] * temp;
+            reward["Value3"] = rewardForQuality[CurrentPetQuality - 1][2] * temp;
+            return reward;
         }
 
         #endregion
@@ -1600,10 +1576,6 @@ namespace MasterServerLib
             derive.Nature.PRO_MAX_HP = value.GetInt("PRO_MAX_HP");
             derive.Nature.PRO_ATK = value.GetInt("PRO_ATK");
             derive.Nature.PRO_DEF = value.GetInt("PRO_DEF");
-            derive.Nature.PRO_ATK = value.GetInt("PRO_ATK");
-            derive.Nature.PRO_DEF = value.GetInt("PRO_DEF");
-            derive.Nature.PRO_HIT = value.GetInt("PRO_HIT");
-            derive.Nature.PRO_DODGE = value.GetInt("PRO_DODGE");
             derive.Nature.PRO_HIT = value.GetInt("PRO_HIT");
             derive.Nature.PRO_DODGE = value.GetInt("PRO_DODGE");
             derive.Nature.PRO_CRIT = value.GetInt("PRO_CRIT");
@@ -1735,10 +1707,6 @@ namespace MasterServerLib
             aptitudeBaseValue1["PRO_MAX_HP"] = 480;
             aptitudeBaseValue1["PRO_ATK"] = 22;
             aptitudeBaseValue1["PRO_DEF"] = 10;
-            aptitudeBaseValue1["PRO_ATK"] = 22;
-            aptitudeBaseValue1["PRO_DEF"] = 10;
-            aptitudeBaseValue1["PRO_HIT"] = 24;
-            aptitudeBaseValue1["PRO_DODGE"] = 33;
             aptitudeBaseValue1["PRO_HIT"] = 24;
             aptitudeBaseValue1["PRO_DODGE"] = 33;
             aptitudeBaseValue1["PRO_CRIT"] = 59;
@@ -2087,11 +2055,11 @@ namespace MasterServerLib
                 prob = new int[] { 40, 80, 95, 100 };
 
             int colorIndex = 0;
-            int num = Util.RAND.Range(0, 100);
+            int rand = Util.RAND.Range(0, 100);
             int index1 = 0;
             // A 0..100 roll against 40/80/95/100 for normal, 40/70/90/100 for ten pulls, and
             // 20/60/80/100 for special picks tier 0..3 with <= boundaries.
-            while (num > prob[index1])
+            while (rand > prob[index1])
             {
                 colorIndex++;
                 index1++;
@@ -2106,11 +2074,11 @@ namespace MasterServerLib
             if (colorIndex == 3)
                 property = max;
 
-            Dictionary<string, int> list = new Dictionary<string, int>();
-            list["property"] = propertyId;
-            list["value"] = property;
-            list["color"] = colorIndex;
-            return list;
+            Dictionary<string, int> result = new Dictionary<string, int>();
+            result["property"] = propertyId;
+            result["value"] = property;
+            result["color"] = colorIndex;
+            return result;
         }
 
         private static List<int[]> GetPropertys(string propertyString)
@@ -2158,18 +2126,17 @@ namespace MasterServerLib
             skillLv = SCP_SKILLLV_POWER(skillId1) + SCP_SKILLLV_POWER(skillId2) + SCP_SKILLLV_POWER(skillId3);
 
             //当前拥有的装备的战斗力
-            int num = 12;//一体装备数量
-            int[] tempArray = new int[12];
-            int[] array = tempArray;
+            int equipCount = 12;//一体装备数量
+            int[] tempArray = new int[equipCount];
             // The equipment array is all zeros, so power3 is always 0 here.
             double[] prob1 = new double[] { 0f, 1f / 30, 2f / 30, 4f / 30, 6f / 30, 8f / 30, 10f / 30, 15f / 30, 20f / 30, 25f / 30, 30f / 30 };
             int index = 0;
             int condition = 6794;//小于该值的装备有可能
 
 
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < equipCount; i++)
             {
-                index = array[i];
+                index = tempArray[i];
                 power3 = power3 + (condition * (prob1[index]));
             }
             double calPower = 0.1 * (power + skillLv + power3);
@@ -2177,7 +2144,7 @@ namespace MasterServerLib
             return (int)calPower;
         }
 
-        private static double SCP_PROPERTY_POWER(string propertyType, double num)
+        private static double SCP_PROPERTY_POWER(string propertyType, double propertyValue)
         {
             double result = 1;
             Dictionary<string, double> value = new Dictionary<string, double>();
@@ -2192,7 +2159,7 @@ namespace MasterServerLib
 
             double power = 0;
 
-            power = result * value[propertyType] * num;
+            power = result * value[propertyType] * propertyValue;
             return power;
         }
 
@@ -2241,11 +2208,11 @@ namespace MasterServerLib
 
             }
 
-            Dictionary<string, int> list = new Dictionary<string, int>();
-            list["level"] = skillLevel;
-            list["usecost"] = useMoney;
+            Dictionary<string, int> result = new Dictionary<string, int>();
+            result["level"] = skillLevel;
+            result["usecost"] = useMoney;
 
-            return list;
+            return result;
 
         }
 
@@ -2372,7 +2339,7 @@ namespace MasterServerLib
 
             // Fewer than 10 times uses the lower table. currentDegree selects a row 0..3, and any
             // other value throws.
-            if (!(times >= round))
+            if (times < round)
             {
                 probArray.Add(new int[] { 0, 50, 90, 95 });
                 probArray.Add(new int[] { 0, 0, 90, 95 });
@@ -2387,7 +2354,7 @@ namespace MasterServerLib
                 probArray.Add(new int[] { 0, 0, 0, 0 });
             }
 
-            int num = Util.RAND.Range(1, 100);
+            int rand = Util.RAND.Range(1, 100);
 
             int i = 4;
             // Returns the highest tier whose threshold the 1..100 roll meets. From degree 0, a roll
@@ -2395,7 +2362,7 @@ namespace MasterServerLib
             // so higher degrees never fall below their own tier.
             for (; i > 0; i--)
             {
-                if (!(num < probArray[currentDegree][i - 1]))
+                if (rand >= probArray[currentDegree][i - 1])
                 {
                     return i;
                 }
