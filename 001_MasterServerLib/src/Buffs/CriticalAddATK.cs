@@ -24,12 +24,12 @@ namespace MasterServerLib.Buffs
             switch (name)
             {
                 case "onCritical":
-                    onCriticalfter();
+                    onCriticalAfter();
                     break;
             }
         }
 
-        private void onCriticalfter()
+        private void onCriticalAfter()
         {
             // Allows counts + 1 stacks, because the check is strictly greater than.
             if (keepCounts > counts)

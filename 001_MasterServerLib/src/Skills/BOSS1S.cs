@@ -771,8 +771,8 @@ namespace MasterServerLib.Skills
 		{
 			// The charge speed is raised only when the current target can be found nearby;
 			// otherwise it stays unchanged.
-			IFieldObject obj = attacker.GetNearbyFieldObject((int)attacker.TargetType, attacker.TargetId);
-			if(obj != null)
+			IFieldObject target = attacker.GetNearbyFieldObject((int)attacker.TargetType, attacker.TargetId);
+			if(target != null)
 			{
 				attacker.ChargeSpeedScale = 3;
 			}

@@ -27,12 +27,12 @@ namespace MasterServerLib.Skills
             IFieldObject target,int level){
             Dictionary<string, object> damageData = new Dictionary<string, object>();
             damageData = IntegrationManager.SCP_BATTLE_DAMAGE(attacker, target, false, true);
-            int HermiteDAMAGE = (int)damageData["atkCAL_DAMAGE"];
+            int atkCalDamage = (int)damageData["atkCAL_DAMAGE"];
             int attrDAMAGE = (int)damageData["pureCAL_DAMAGE"];
             double P1 = 0.00, P2 = 0.00, Param2 = 0.00;
             Param2 = 5.10 * Math.Pow(2.718, 0.043 * level);
            
-            double damage = (HermiteDAMAGE * P1) + (attrDAMAGE * P2) + Param2;
+            double damage = (atkCalDamage * P1) + (attrDAMAGE * P2) + Param2;
             damage = Math.Floor(damage);
             damageData["is_dodge"] = false;
             if ((bool)damageData["is_dodge"])

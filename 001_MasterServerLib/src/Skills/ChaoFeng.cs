@@ -24,11 +24,11 @@ namespace MasterServerLib.Skills
             // atkCAL_DAMAGE from SCP_BATTLE_DAMAGE.
             int atkDamage = 1;
             // PRO_DEF is scaled by the level multiplier. 500 defence with 20000 gives 1000.
-            double num2 = attacker.Nature.PRO_DEF * (skill.SkillParam1 + (skill.SkillParam2 * (level - 1))) / 10000f; //攻擊倍率
-            double num = atkDamage * num2;
+            double skillRatio = attacker.Nature.PRO_DEF * (skill.SkillParam1 + (skill.SkillParam2 * (level - 1))) / 10000f; //攻擊倍率
+            double damage = atkDamage * skillRatio;
             // 1000 with ratio 1000 and value 0 gives 900.
-            num = (num * (1 - (((double)target.Nature.EFF_DDAMAGE_RATIO) / 10000))) - target.Nature.EFF_DDAMAGE_VALUE;
-            num = Math.Floor(num);
+            damage = (damage * (1 - (((double)target.Nature.EFF_DDAMAGE_RATIO) / 10000))) - target.Nature.EFF_DDAMAGE_VALUE;
+            damage = Math.Floor(damage);
             results["is_dodge"] = false;
             if ((bool)results["is_dodge"])
             {
@@ -38,11 +38,11 @@ namespace MasterServerLib.Skills
             {
                 if ((bool)results["is_critical"])
                 {
-                    results["damage"] = (int)Math.Floor((num * attacker.Nature.REG_CRIT_MULTIPLE / 1000));
+                    results["damage"] = (int)Math.Floor((damage * attacker.Nature.REG_CRIT_MULTIPLE / 1000));
                 }
                 else
                 {
-                    results["damage"] = (int)num;
+                    results["damage"] = (int)damage;
                 }
             }
             return results;

@@ -28,9 +28,9 @@ namespace MasterServerLib.Skills
         {
             Dictionary<string, object> damageData = new Dictionary<string, object>();          
             damageData = IntegrationManager.SCP_BATTLE_DAMAGE(attacker, target, true, true);
-            int HermiteDAMAGE = (int)damageData["atkCAL_DAMAGE"];
+            int atkCalDamage = (int)damageData["atkCAL_DAMAGE"];
             //伤害公式  
-            double damage = HermiteDAMAGE;
+            double damage = atkCalDamage;
             // The reduction ratio is in ten-thousandths. With attack 100, ratio 2000 and a flat 5,
             // the damage is 100*0.8-5 = 75. The result can go negative.
             damage = damage * (1.0 - (target.Nature.EFF_DDAMAGE_RATIO / 10000.0)) - target.Nature.EFF_DDAMAGE_VALUE;

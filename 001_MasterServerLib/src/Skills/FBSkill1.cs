@@ -26,7 +26,7 @@ namespace MasterServerLib.Skills
         {
             Dictionary<string, object> damageData = new Dictionary<string, object>();
             damageData = IntegrationManager.SCP_BATTLE_DAMAGE(attacker, target, true, true);
-            int HermiteDAMAGE = (int)damageData["atkCAL_DAMAGE"];
+            int atkCalDamage = (int)damageData["atkCAL_DAMAGE"];
             double Param1 = skill.AtkParam;
             double Param2 = skill.DamageParam;
             double Param3 = 0.00;
@@ -34,7 +34,7 @@ namespace MasterServerLib.Skills
             // For a level of 0 or more this equals level+Param2. For example, level 4 with Param2
             // 10 gives 14.
             Param3 = Math.Max(Param3, level + Param2);
-            double damage = (HermiteDAMAGE * Param1) + Param3;
+            double damage = (atkCalDamage * Param1) + Param3;
             // Ratio 2000 in ten-thousandths takes off 20%. A flat value of 5 is then subtracted.
             damage = damage * (1.0 - (target.Nature.EFF_DDAMAGE_RATIO / 10000.0)) - target.Nature.EFF_DDAMAGE_VALUE;
             damage = Math.Floor(damage);

@@ -26,14 +26,14 @@ namespace MasterServerLib.Skills
         {
             Dictionary<string, object> damageData = new Dictionary<string, object>();
             damageData = IntegrationManager.SCP_BATTLE_DAMAGE(attacker, target, true, true);
-            int HermiteDAMAGE = (int)damageData["atkCAL_DAMAGE"];
+            int atkCalDamage = (int)damageData["atkCAL_DAMAGE"];
             double Param1 = skill.AtkParam;
             double Param2 = skill.DamageParam;
             double Param3 = 0.00;
             Param3 = Param2;
             // Level 4 with Param2 10 gives 14.
             Param3 = Math.Max(Param3, level + Param2);
-            double damage = (HermiteDAMAGE * Param1) + Param3;
+            double damage = (atkCalDamage * Param1) + Param3;
             // Ratio 2000 in ten-thousandths with a flat 5 turns 100 into 75.
             damage = damage * (1.0 - (target.Nature.EFF_DDAMAGE_RATIO / 10000.0)) - target.Nature.EFF_DDAMAGE_VALUE;
             damage = Math.Floor(damage);

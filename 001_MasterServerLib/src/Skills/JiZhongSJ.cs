@@ -20,7 +20,7 @@ namespace MasterServerLib.Skills
             ISkill skill, int level) {
             Dictionary<string, object> damageData = new Dictionary<string, object>();
             damageData = IntegrationManager.SCP_BATTLE_DAMAGE(attacker, target, true, true);
-            int HermiteDAMAGE = (int)damageData["atkCAL_DAMAGE"];
+            int atkCalDamage = (int)damageData["atkCAL_DAMAGE"];
             double Param1 = skill.AtkParam;
             double Param2 = skill.DamageParam;
             double Param3 = 0.00;
@@ -29,7 +29,7 @@ namespace MasterServerLib.Skills
             // The max keeps the bonus at least level+Param2.
             Param3 = Math.Max(Param3, level + Param2);
             
-            double damage = (HermiteDAMAGE*Param1)+Param3;
+            double damage = (atkCalDamage*Param1)+Param3;
             // Ratio 2000 in ten-thousandths with a flat 5 turns 100 into 75.
             damage = damage * ( 1.0 - (target.Nature.EFF_DDAMAGE_RATIO / 10000.0) ) - target.Nature.EFF_DDAMAGE_VALUE;
             damage = Math.Floor(damage);

@@ -24,13 +24,13 @@ namespace MasterServerLib.Skills
 			int atkDamage = (int)results["atkCAL_DAMAGE"];
 			// The multiplier is in ten-thousandths and grows by SkillParam2 per level past 1. With
 			// SkillParam1 = 12000, SkillParam2 = 500 and level 3 it is 13000 / 10000 = 1.3.
-			double num2 = (skill.SkillParam1 + (skill.SkillParam2 * (level - 1))) / 10000f;
-			double num = atkDamage * num2;
+			double skillRatio = (skill.SkillParam1 + (skill.SkillParam2 * (level - 1))) / 10000f;
+			double damage = atkDamage * skillRatio;
 			// Percentage reduction comes first, then the flat reduction. With 1000 base, ratio
 			// 2000 and value 50, the result is 1000 * 0.8 - 50 = 750. Nothing clamps it, so it can
 			// go below zero.
-			num = (num * (1d - (((double)target.Nature.EFF_DDAMAGE_RATIO) / 10000))) - target.Nature.EFF_DDAMAGE_VALUE;
-			num = Math.Floor(num);
+			damage = (damage * (1d - (((double)target.Nature.EFF_DDAMAGE_RATIO) / 10000))) - target.Nature.EFF_DDAMAGE_VALUE;
+			damage = Math.Floor(damage);
 			results["is_dodge"] = false;
 			if ((bool)results["is_dodge"])
 			{
@@ -41,11 +41,11 @@ namespace MasterServerLib.Skills
 				// The crit multiple is in thousandths, so 1500 gives 1.5 times the floored damage.
 				if ((bool)results["is_critical"])
 				{
-					results["damage"] = (int)Math.Floor(num * attacker.Nature.REG_CRIT_MULTIPLE / 1000);
+					results["damage"] = (int)Math.Floor(damage * attacker.Nature.REG_CRIT_MULTIPLE / 1000);
 				}
 				else
 				{
-					results["damage"] = (int)num;
+					results["damage"] = (int)damage;
 				}
 			}
 

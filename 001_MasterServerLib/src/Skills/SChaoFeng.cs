@@ -23,11 +23,11 @@ namespace MasterServerLib.Skills
             // atkCAL_DAMAGE is ignored. Damage comes from the attacker's PRO_DEF alone.
             int atkDamage = 1;
             // For example PRO_DEF 400 with a multiplier of 15000 gives 600.
-            double num2 = attacker.Nature.PRO_DEF * (skill.SkillParam1 + (skill.SkillParam2 * (level - 1))) / 10000f; //攻擊倍率
-            double num = atkDamage * num2;
+            double skillRatio = attacker.Nature.PRO_DEF * (skill.SkillParam1 + (skill.SkillParam2 * (level - 1))) / 10000f; //攻擊倍率
+            double damage = atkDamage * skillRatio;
             // With the target's ratio 2000 and value 10, 600 becomes 470.
-            num = (num * (1 - (((double)target.Nature.EFF_DDAMAGE_RATIO) / 10000))) - target.Nature.EFF_DDAMAGE_VALUE;
-            num = Math.Floor(num);
+            damage = (damage * (1 - (((double)target.Nature.EFF_DDAMAGE_RATIO) / 10000))) - target.Nature.EFF_DDAMAGE_VALUE;
+            damage = Math.Floor(damage);
             results["is_dodge"] = false;
             if ((bool)results["is_dodge"])
             {
@@ -37,11 +37,11 @@ namespace MasterServerLib.Skills
             {
                 if ((bool)results["is_critical"])
                 {
-                    results["damage"] = (int)Math.Floor((num * attacker.Nature.REG_CRIT_MULTIPLE / 1000));
+                    results["damage"] = (int)Math.Floor((damage * attacker.Nature.REG_CRIT_MULTIPLE / 1000));
                 }
                 else
                 {
-                    results["damage"] = (int)num;
+                    results["damage"] = (int)damage;
                 }
             }
             return results;

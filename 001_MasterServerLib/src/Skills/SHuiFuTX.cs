@@ -35,12 +35,11 @@ namespace MasterServerLib.Skills
                 // The heal base is PRO_CRIT times the level multiplier. For example PRO_CRIT 200
                 // with a multiplier of 15000 gives 200 * 1.5 = 300. It uses LevelFirst, not
                 // LevelLast.
-                double num = buff.Damage = ((buff.Caster.Nature.PRO_CRIT * (buff.Skill.SkillParam1 + (float)buff.Skill.SkillParam2 * (buff.LevelFirst - 1))) / 10000f);
-                double num2 = num;
+                double heal = buff.Damage = ((buff.Caster.Nature.PRO_CRIT * (buff.Skill.SkillParam1 + (float)buff.Skill.SkillParam2 * (buff.LevelFirst - 1))) / 10000f);
                 // The caster's curing ratio (ten-thousandths) raises the heal, then the flat
                 // curing value is added. 300 with ratio 1000 and value 20 gives 350.
-                num2 = (num2 * (1 + ((double)buff.Caster.Nature.EFF_CURING_RATIO) / 10000)) + buff.Caster.Nature.EFF_CURING_VALUE;
-                buff.Damage = (float)num2;
+                heal = (heal * (1 + ((double)buff.Caster.Nature.EFF_CURING_RATIO) / 10000)) + buff.Caster.Nature.EFF_CURING_VALUE;
+                buff.Damage = (float)heal;
             }
 			
             if (buff.Key == "SHuiFuTX")

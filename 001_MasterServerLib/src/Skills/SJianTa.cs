@@ -23,11 +23,11 @@ namespace MasterServerLib.Skills
 			int atkDamage = (int)results["atkCAL_DAMAGE"];
 			// The multiplier is in ten-thousandths. For example 10000 + 2000 * (2 - 1) = 12000
 			// gives 1.2.
-			double num2 = (skill.SkillParam1 + (skill.SkillParam2 * (level - 1))) / 10000f;
-			double num = atkDamage * num2;
+			double skillRatio = (skill.SkillParam1 + (skill.SkillParam2 * (level - 1))) / 10000f;
+			double damage = atkDamage * skillRatio;
 			// Flat reduction is subtracted after the percentage cut and is not clamped at zero.
-			num = (num * (1 - (((double)target.Nature.EFF_DDAMAGE_RATIO) / 10000))) - target.Nature.EFF_DDAMAGE_VALUE;
-			num = Math.Floor(num);
+			damage = (damage * (1 - (((double)target.Nature.EFF_DDAMAGE_RATIO) / 10000))) - target.Nature.EFF_DDAMAGE_VALUE;
+			damage = Math.Floor(damage);
 			results["is_dodge"] = false;
 			if ((bool)results["is_dodge"])
 			{
@@ -37,11 +37,11 @@ namespace MasterServerLib.Skills
 			{
 				if ((bool)results["is_critical"])
 				{
-					results["damage"] = (int)Math.Floor((num * attacker.Nature.REG_CRIT_MULTIPLE / 1000));
+					results["damage"] = (int)Math.Floor((damage * attacker.Nature.REG_CRIT_MULTIPLE / 1000));
 				}
 				else
 				{
-					results["damage"] = (int)num;
+					results["damage"] = (int)damage;
 				}
 			}
 			return results;

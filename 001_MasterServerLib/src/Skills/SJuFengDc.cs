@@ -23,12 +23,12 @@ namespace MasterServerLib.Skills
 			int atkDamage = (int)results["atkCAL_DAMAGE"];
 			// For example SkillParam1 10000, SkillParam2 1000 and level 2 give 11000 / 10000 =
 			// 1.1.
-			double num2 = (skill.SkillParam1 + (skill.SkillParam2 * (level - 1))) / 10000f;
-			double num = atkDamage * num2;
+			double skillRatio = (skill.SkillParam1 + (skill.SkillParam2 * (level - 1))) / 10000f;
+			double damage = atkDamage * skillRatio;
 			// The percentage reduction comes before the flat reduction, and the result is not
 			// clamped.
-			num = (num * (1d - (((double)target.Nature.EFF_DDAMAGE_RATIO) / 10000))) - target.Nature.EFF_DDAMAGE_VALUE;
-			num = Math.Floor(num);
+			damage = (damage * (1d - (((double)target.Nature.EFF_DDAMAGE_RATIO) / 10000))) - target.Nature.EFF_DDAMAGE_VALUE;
+			damage = Math.Floor(damage);
 			results["is_dodge"] = false;
 			if ((bool)results["is_dodge"])
 			{
@@ -38,11 +38,11 @@ namespace MasterServerLib.Skills
 			{
 				if ((bool)results["is_critical"])
 				{
-					results["damage"] = (int)Math.Floor((num * attacker.Nature.REG_CRIT_MULTIPLE / 1000));
+					results["damage"] = (int)Math.Floor((damage * attacker.Nature.REG_CRIT_MULTIPLE / 1000));
 				}
 				else
 				{
-					results["damage"] = (int)num;
+					results["damage"] = (int)damage;
 				}
 			}
 			return results;

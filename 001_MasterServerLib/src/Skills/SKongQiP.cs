@@ -23,12 +23,12 @@ namespace MasterServerLib.Skills
             int atkDamage = (int)results["atkCAL_DAMAGE"];
             // Integer parameters are divided by a float. With SkillParam1 = 8000, SkillParam2 =
             // 1000 and level 4 the multiplier is 11000 / 10000 = 1.1.
-            double num2 = (skill.SkillParam1 + (skill.SkillParam2 * (level - 1))) / 10000f;  //攻擊倍率
-            double num = atkDamage * num2;
+            double skillRatio = (skill.SkillParam1 + (skill.SkillParam2 * (level - 1))) / 10000f;  //攻擊倍率
+            double damage = atkDamage * skillRatio;
             // The target's ratio is in ten-thousandths and is applied before the flat value. With
             // 900 damage, ratio 1000 and value 10, the result is 900 * 0.9 - 10 = 800.
-            num = (num * (1 - (((double)target.Nature.EFF_DDAMAGE_RATIO) / 10000))) - target.Nature.EFF_DDAMAGE_VALUE;
-            num = Math.Floor(num);
+            damage = (damage * (1 - (((double)target.Nature.EFF_DDAMAGE_RATIO) / 10000))) - target.Nature.EFF_DDAMAGE_VALUE;
+            damage = Math.Floor(damage);
             results["is_dodge"] = false;
             if ((bool)results["is_dodge"])
             {
@@ -40,11 +40,11 @@ namespace MasterServerLib.Skills
                 // it again.
                 if ((bool)results["is_critical"])
                 {
-                    results["damage"] = (int)Math.Floor((num * attacker.Nature.REG_CRIT_MULTIPLE / 1000));
+                    results["damage"] = (int)Math.Floor((damage * attacker.Nature.REG_CRIT_MULTIPLE / 1000));
                 }
                 else
                 {
-                    results["damage"] = (int)num;
+                    results["damage"] = (int)damage;
                 }
             }
             return results;

@@ -24,11 +24,11 @@ namespace MasterServerLib.Skills
             int atkDamage = (int)results["atkCAL_DAMAGE"];
             // The extra float cast leaves the arithmetic the same as the other handlers. For
             // example 9000 + 1000 * (2 - 1) = 10000 gives a multiplier of 1.0.
-            double num2 = (float)(skill.SkillParam1 + (skill.SkillParam2 * (level - 1)) ) / 10000f;
-			double num = atkDamage * num2;
+            double skillRatio = (float)(skill.SkillParam1 + (skill.SkillParam2 * (level - 1)) ) / 10000f;
+			double damage = atkDamage * skillRatio;
 			// Flat reduction follows the ratio cut. Values past the base leave a negative result.
-			num = (num * (1 - (((double)target.Nature.EFF_DDAMAGE_RATIO) / 10000))) - target.Nature.EFF_DDAMAGE_VALUE;
-			num = Math.Floor(num);
+			damage = (damage * (1 - (((double)target.Nature.EFF_DDAMAGE_RATIO) / 10000))) - target.Nature.EFF_DDAMAGE_VALUE;
+			damage = Math.Floor(damage);
 			results["is_dodge"] = false;
 			if ((bool)results["is_dodge"])
 			{
@@ -38,11 +38,11 @@ namespace MasterServerLib.Skills
 			{
 				if ((bool)results["is_critical"])
 				{
-					results["damage"] = (int)Math.Floor((num * attacker.Nature.REG_CRIT_MULTIPLE / 1000));
+					results["damage"] = (int)Math.Floor((damage * attacker.Nature.REG_CRIT_MULTIPLE / 1000));
 				}
 				else
 				{
-					results["damage"] = (int)num;
+					results["damage"] = (int)damage;
 				}
 			}
 

@@ -21,12 +21,12 @@ namespace MasterServerLib.Skills
 			results = IntegrationManager.SCP_BATTLE_DAMAGE(attacker, target, true, true);
 			int atkDamage = (int)results["atkCAL_DAMAGE"];
 			// The multiplier is in ten-thousandths. 7000 + 500 * (5 - 1) = 9000 gives 0.9.
-			double num2 = (skill.SkillParam1 + (skill.SkillParam2 * (level - 1))) / 10000f;
-			double num = atkDamage * num2;
+			double skillRatio = (skill.SkillParam1 + (skill.SkillParam2 * (level - 1))) / 10000f;
+			double damage = atkDamage * skillRatio;
 			// The target's percentage cut is applied first, then the flat value is subtracted with
 			// no floor at zero.
-			num = (num * (1d - (((double)target.Nature.EFF_DDAMAGE_RATIO) / 10000))) - target.Nature.EFF_DDAMAGE_VALUE;
-			num = Math.Floor(num);
+			damage = (damage * (1d - (((double)target.Nature.EFF_DDAMAGE_RATIO) / 10000))) - target.Nature.EFF_DDAMAGE_VALUE;
+			damage = Math.Floor(damage);
             results["is_dodge"] = false;
             if ((bool)results["is_dodge"])
 			{
@@ -36,11 +36,11 @@ namespace MasterServerLib.Skills
 			{
 				if ((bool)results["is_critical"])
 				{
-					results["damage"] = (int)Math.Floor((num * attacker.Nature.REG_CRIT_MULTIPLE / 1000));
+					results["damage"] = (int)Math.Floor((damage * attacker.Nature.REG_CRIT_MULTIPLE / 1000));
 				}
 				else
 				{
-					results["damage"] = (int)num;
+					results["damage"] = (int)damage;
 				}
 			}
 			return results;
