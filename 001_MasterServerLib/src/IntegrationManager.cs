@@ -675,7 +675,7 @@ namespace MasterServerLib
             {
                 switch (StoneColor)
                 {
-                    case 1:
+                    case (int)CampBuildStoneColor.White:
                         rand = Util.RAND.Range(1, 100);
                         if (rand < 95)
                         {
@@ -690,7 +690,7 @@ namespace MasterServerLib
                             result = 4;
                         }
                         break;
-                    case 2:
+                    case (int)CampBuildStoneColor.Green:
                         rand = Util.RAND.Range(1, 100);
                         if (rand < 80)
                         {
@@ -705,7 +705,7 @@ namespace MasterServerLib
                             result = 4;
                         }
                         break;
-                    case 3:
+                    case (int)CampBuildStoneColor.Blue:
                         rand = Util.RAND.Range(1, 100);
                         if (rand < 80)
                         {
@@ -716,7 +716,7 @@ namespace MasterServerLib
                             result = 4;
                         }
                         break;
-                    case 4:
+                    case (int)CampBuildStoneColor.Purple:
                         result = 4;
                         break;
 
@@ -758,16 +758,16 @@ namespace MasterServerLib
 
             switch (StoneColor)
             {
-                case 1:
+                case (int)CampBuildStoneColor.White:
                     factor = 0.5;
                     break;
-                case 2:
+                case (int)CampBuildStoneColor.Green:
                     factor = 0.6;
                     break;
-                case 3:
+                case (int)CampBuildStoneColor.Blue:
                     factor = 0.8;
                     break;
-                case 4:
+                case (int)CampBuildStoneColor.Purple:
                     factor = 1;
                     break;
             }
@@ -1772,33 +1772,33 @@ namespace MasterServerLib
                 switch (item.Key)
                 {
 
-                    case 1: hp = item.Value;
+                    case (int)FamilyPracticeType.HP: hp = item.Value;
                         break;
-                    case 2: atk = item.Value;
+                    case (int)FamilyPracticeType.ATK: atk = item.Value;
                         break;
-                    case 3: def = item.Value;
+                    case (int)FamilyPracticeType.DEF: def = item.Value;
                         break;
-                    case 4: hit = item.Value;
+                    case (int)FamilyPracticeType.HIT: hit = item.Value;
                         break;
-                    case 5: dodge = item.Value;
+                    case (int)FamilyPracticeType.DODGE: dodge = item.Value;
                         break;
-                    case 6: crit = item.Value;
+                    case (int)FamilyPracticeType.CRIT: crit = item.Value;
                         break;
-                    case 7: tenacity = item.Value;
+                    case (int)FamilyPracticeType.TENACITY: tenacity = item.Value;
                         break;
-                    case 11: hp2 = item.Value;
+                    case (int)FamilyPracticeType.HP2: hp2 = item.Value;
                         break;
-                    case 12: atk2 = item.Value;
+                    case (int)FamilyPracticeType.ATK2: atk2 = item.Value;
                         break;
-                    case 13: def2 = item.Value;
+                    case (int)FamilyPracticeType.DEF2: def2 = item.Value;
                         break;
-                    case 14: hit2 = item.Value;
+                    case (int)FamilyPracticeType.HIT2: hit2 = item.Value;
                         break;
-                    case 15: dodge2 = item.Value;
+                    case (int)FamilyPracticeType.DODGE2: dodge2 = item.Value;
                         break;
-                    case 16: crit2 = item.Value;
+                    case (int)FamilyPracticeType.CRIT2: crit2 = item.Value;
                         break;
-                    case 17: tenacity2 = item.Value;
+                    case (int)FamilyPracticeType.TENACITY2: tenacity2 = item.Value;
                         break;
                         
                     default:
